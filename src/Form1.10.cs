@@ -20,9 +20,7 @@ namespace SOLBENEX
 		
 
 
-		public TextBox textBox1;
 
-		private IContainer components = null;
 
 		//ReadMe.txt をメモ帳で開く処理
 		private void nCくDreadmetxtToolStripMenuItem_Click(object sender, EventArgs e)

@@ -135,10 +135,8 @@ namespace SOLBENEX
             {
                 // Path.GetExtension() 。だと、ドット付きになる
                 dotLen = ext.Length;
-                // Compares the last ext.Length characters of the path; a path shorter than the
-                // extension makes Substring throw. There is no dot check, so "t" matches any path
-                // ending in t, such as "x.dxt".
-                if (ext == filePath.Substring(filePath.Length - dotLen, dotLen))
+                // Compares the extension after the last dot, so "t" matches "x.t" but not "x.dxt".
+                if (filePath.EndsWith("." + ext, StringComparison.Ordinal))
                 {
                     return 1; // ncファイルのとき1
                 }
@@ -147,7 +145,7 @@ namespace SOLBENEX
             foreach (string ext in dxfExtensions)
             {
                 dotLen = ext.Length;
-                if (ext == filePath.Substring(filePath.Length - dotLen, dotLen))
+                if (filePath.EndsWith("." + ext, StringComparison.Ordinal))
                 {
                     return 2; // dxfファイルのとき2
 

@@ -39,7 +39,7 @@ namespace SOLBENEX
             // Set in the manual path to true when the X span is at least the Y span. It chooses
             // whether the cylinder and ball labels report X or Y as centre ± RmCB. The fit path
             // does not assign it, so there it keeps this initial true.
-            Boolean TF = true;
+            bool TF = true;
             // XYZmin and XYZmax are the stock's corner points. On stock tab 1, XYZBoxmax holds the
             // box size and XYZBoxmin holds the box centre. On the last tab, XYZCylBallmax holds
             // the size, which is subtracted from the max corner.

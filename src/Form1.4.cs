@@ -37,7 +37,7 @@ namespace SOLBENEX {
 
       // A result of 2 is taken as a drawing file: the user chooses between converting it and just
       // drawing it. Any other result loads the file as Shift_JIS text.
-      dotLen = DXFfile_name_dot(sDXFfileName);
+      dotLen = FileTypeCheck(sDXFfileName);
       if (dotLen == 2) {
         System.Windows.Forms.DialogResult result;
         result = MessageBox.Show("DXFデータに対して、\r\n変換 を実行しますか？", "確認",
@@ -176,7 +176,7 @@ namespace SOLBENEX {
 
       // Same branching as FileOpen. Here a result of 1 is needed to load text, so other results
       // leave the box empty.
-      dotLen = DXFfile_name_dotDrop(sDXFfileName);
+      dotLen = FileTypeCheck(sDXFfileName);
       if (dotLen == 2) {
         System.Windows.Forms.DialogResult result;
         result = MessageBox.Show("DXFデータに対して、\r\n変換 を実行しますか？", "確認",

@@ -367,6 +367,17 @@ namespace SOLBENEX
 
         //***********************グリブ動作処理*******************
 
+        // シリアルポート一覧を読み込み、あれば先頭を選択
+        private void LoadSerialPorts()
+        {
+            comboBoxSerialPorts.Items.Clear();
+            comboBoxSerialPorts.Items.AddRange(SerialPort.GetPortNames());
+            if (comboBoxSerialPorts.Items.Count > 0)
+            {
+                comboBoxSerialPorts.SelectedIndex = 0;
+            }
+        }
+
         // 接続ボタン処理
         private void ConnectButton_Click(object sender, EventArgs e)
         {

@@ -56,7 +56,7 @@ namespace SOLBENEX
                         // The encoding check decides whether the file is parsed as a drawing at
                         // all. Any result other than 2 shows the raw file as text and stops before
                         // any G-code is built.
-                        dotLen = GetFileEncodeType(sDXFfileName);
+                        dotLen = FileTypeCheck(sDXFfileName);
 
                         if (dotLen != 2)
                         {
@@ -1070,7 +1070,7 @@ namespace SOLBENEX
                                 // num1 tracks the nearest start point and num2 the nearest end
                                 // point. When an end point is nearer, that segment is taken
                                 // reversed.
-                                n1 = OriginDistanceOpen(dt.sx, dt.sy); n2 = OriginDistanceOpen(dt.ex, dt.ey);
+                                n1 = VectorNormalize(dt.sx, dt.sy); n2 = VectorNormalize(dt.ex, dt.ey);
                                 if (n1 < nn1)
                                 {
                                     num1 = i2; nn1 = n1;
@@ -1179,7 +1179,7 @@ namespace SOLBENEX
                             for (int i2 = 0; i2 < DXFdataList_c.Count; i2++)
                             {
                                 dt = DXFdataList_c[i2];
-                                n1 = PointDistanceOpen(dt.sx, dt.sy, t, x); n2 = PointDistanceOpen(dt.ex, dt.ey, t, x);
+                                n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
                                     num1 = i2; nn1 = n1;
@@ -1278,7 +1278,7 @@ namespace SOLBENEX
                             for (int i2 = 0; i2 < DXFdataList.Count; i2++)
                             {
                                 dt = DXFdataList[i2];
-                                n1 = PointDistanceOpen(dt.sx, dt.sy, t, x); n2 = PointDistanceOpen(dt.ex, dt.ey, t, x);
+                                n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
                                     num1 = i2; nn1 = n1;
@@ -1683,9 +1683,7 @@ namespace SOLBENEX
                             for (int i2 = 0; i2 < DXFdataList.Count; i2++)
                             {
                                 dt = DXFdataList[i2];
-                                // Candidate starts are ranked with OriginDistance here, instead of
-                                // OriginDistanceOpen as in the open-offset mode.
-                                n1 = OriginDistance(dt.sx, dt.sy); n2 = OriginDistance(dt.ex, dt.ey);
+                                n1 = VectorNormalize(dt.sx, dt.sy); n2 = VectorNormalize(dt.ex, dt.ey);
                                 if (n1 < nn1)
                                 {
                                     // r and s set here are replaced further down once the start
@@ -1781,7 +1779,7 @@ namespace SOLBENEX
                             for (int i2 = 0; i2 < DXFdataList_c.Count; i2++)
                             {
                                 dt = DXFdataList_c[i2];
-                                n1 = PointDistance(dt.sx, dt.sy, t, x); n2 = PointDistance(dt.ex, dt.ey, t, x);
+                                n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
                                     num1 = i2; nn1 = n1;
@@ -1881,7 +1879,7 @@ namespace SOLBENEX
                             for (int i2 = 0; i2 < DXFdataList.Count; i2++)
                             {
                                 dt = DXFdataList[i2];
-                                n1 = PointDistance(dt.sx, dt.sy, t, x); n2 = PointDistance(dt.ex, dt.ey, t, x);
+                                n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
                                     num1 = i2; nn1 = n1;

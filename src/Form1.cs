@@ -308,11 +308,11 @@ namespace SOLBENEX
             this.Location = new System.Drawing.Point(pointX, pointY);
 
             // Every command-line argument is checked, including the executable path itself, so
-            // only names that GetFileExtensionType accepts (result > 0) are loaded. If several
+            // only names that FileTypeCheck accepts (result > 0) are loaded. If several
             // files are passed, the last one wins.
             foreach (string s in Environment.GetCommandLineArgs())
             {
-                dotLen = GetFileExtensionType(s);
+                dotLen = FileTypeCheck(s);
                 if (dotLen > 0)
                 {
                     sDXFfileName = s;

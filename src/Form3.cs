@@ -1,12 +1,158 @@
 using System;
 using System.Windows.Forms;
+using static Microsoft.VisualBasic.Strings;
 namespace SOLBENEX
 {
 	public partial class Form3:Form
 	{
+        /// <summary>
+        /// A point of the program in X, Y and Z.
+        /// </summary>
+        public struct XYZp
+        {
+            public float x, y, z;
+            public XYZp(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+        }
+
+        private Form1 f1;
+        // True from the moment a redraw of Form1 is asked for until it has ended. Form1 writes the
+        // F3_TB_* boxes while it draws, and those writes must not ask for another one.
+        private bool F3busy = false;
+
+        public Form3(Form1 form1)
+        {
+            f1 = form1;
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Redraws Form1 after the running event (and any draw of Form1 that raised it) has ended.
+        /// Before Form1's first paint nothing is drawn, since that paint draws with these settings.
+        /// </summary>
+        private void F3Redraw()
+        {
+            if (F3busy || f1.gl_first) return;
+            F3busy = true;
+            BeginInvoke((MethodInvoker)delegate { try { f1.Graphic_OpenTK_DXF(); } finally { F3busy = false; } });
+        }
+
+        /// <summary>
+        /// Turns a number's text into a DXF value: invariant decimal text, rounded to 6 places, and
+        /// exactly "0" for any zero, which the removal of origin-to-origin rapids compares against.
+        /// </summary>
+        static string numerical_check(int kind, string value)
+        {
+            double d = Math.Round(double.Parse(value), 6);
+            if (d == 0 || double.IsNaN(d) || double.IsInfinity(d)) return "0";
+            return d.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Copies the saved settings into the controls. Each handler writes its own setting back,
+        /// so loading the controls one by one loses none.
+        /// </summary>
+        private void Form3_Load(object sender, EventArgs e)
+        {
+            F3tabControlStock.SelectedIndex = Properties.Settings.Default.D_F3TabStock;
+            F3RB_Box.Checked = Properties.Settings.Default.D_F3RB_Box;
+            F3RB_Cylinder.Checked = Properties.Settings.Default.D_F3RB_Cylinder;
+            F3RB_Ball.Checked = Properties.Settings.Default.D_F3RB_Ball;
+            F3DxfLabelFile.Text = Properties.Settings.Default.D_F3FileName;
+            F3DxfComboBoxXYZ.SelectedIndex = Properties.Settings.Default.D_DxfRotateXYZ;
+            F3Dxf_TB_X.Text = Properties.Settings.Default.D_DxfX.ToString();
+            F3Dxf_TB_Y.Text = Properties.Settings.Default.D_DxfY.ToString();
+            F3Dxf_TB_Z.Text = Properties.Settings.Default.D_DxfZ.ToString();
+        }
+
+        /// <summary>
+        /// Form1 creates this window once and shows it again later, so the user's close only hides it.
+        /// </summary>
+        private void Form3_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
+        private void F3CB_CheckedChanged(object sender, EventArgs e)
+        {
+            F3Redraw();
+        }
+
+        /// <summary>
+        /// A stock box redraws only when its text is a number, so a half-typed "-" is not replaced
+        /// by Form1's fallback value.
+        /// </summary>
+        private void F3_TB_TextChanged(object sender, EventArgs e)
+        {
+            float v;
+            if (float.TryParse(((TextBox)sender).Text, out v)) F3Redraw();
+        }
+
+        private void F3tabControlStock_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.D_F3TabStock = F3tabControlStock.SelectedIndex;
+            F3Redraw();
+        }
+
+        private void F3RB_CheckedChanged(object sender, EventArgs e)
+        {
+            if (sender == F3RB_Box) Properties.Settings.Default.D_F3RB_Box = F3RB_Box.Checked;
+            else if (sender == F3RB_Cylinder) Properties.Settings.Default.D_F3RB_Cylinder = F3RB_Cylinder.Checked;
+            else Properties.Settings.Default.D_F3RB_Ball = F3RB_Ball.Checked;
+            F3Redraw();
+        }
+
+        private void F3DxMkButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DXF_Changed();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void F3DxfButtonOpen_Click(object sender, EventArgs e)
+        {
+            openFileDialog3.Filter = "DXFファイル(*.dxf)|*.dxf";
+            if (openFileDialog3.ShowDialog() == DialogResult.OK)
+            {
+                Properties.Settings.Default.D_F3FileName = F3DxfLabelFile.Text = openFileDialog3.FileName;
+                F3Redraw();
+            }
+        }
+
+        private void F3DxfButtonClear_Click(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.D_F3FileName = F3DxfLabelFile.Text = "";
+            F3Redraw();
+        }
+
+        private void F3DxfComboBoxXYZ_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.D_DxfRotateXYZ = F3DxfComboBoxXYZ.SelectedIndex;
+            F3Redraw();
+        }
+
+        private void F3Dxf_TB_TextChanged(object sender, EventArgs e)
+        {
+            float v;
+            if (!float.TryParse(((TextBox)sender).Text, out v)) return;
+            if (sender == F3Dxf_TB_X) Properties.Settings.Default.D_DxfX = v;
+            else if (sender == F3Dxf_TB_Y) Properties.Settings.Default.D_DxfY = v;
+            else Properties.Settings.Default.D_DxfZ = v;
+            F3Redraw();
+        }
+
 	 void DXF_Changed (){
 
-            string path = "", str = "", ill = "";
+            // The editor's program, ended with a line feed, since an entity is written only at one.
+            string path = "", str = "", ill = f1.textBox1.Text + "\n";
             
             int cnt_str_l=0;
             cnt_str_l = ill.Split('\n').Length;   // 行数
