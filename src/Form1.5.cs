@@ -309,6 +309,43 @@ namespace SOLBENEX
             }
         }
 
+        // テキストボックスの空でない行をキューに積み、先頭を送信
+        private void SendTextData()
+        {
+            lines = textBox1.Lines.Where(line => !string.IsNullOrWhiteSpace(line)).ToArray();
+            lock (lockObject)
+            {
+                commandQueue.Clear();
+                foreach (string line in lines) commandQueue.Enqueue(line);
+            }
+            SetStopButtonVisible(true); //停止ボタン表示
+            SendNextCommand();
+        }
+
+        // "ok" ごとに次の行を送信し、キューが空なら送信終了
+        private void SendNextCommand()
+        {
+            lock (lockObject)
+            {
+                if (commandQueue.Count > 0)
+                {
+                    isSending = true;
+                    serialPort.WriteLine(commandQueue.Dequeue());
+                }
+                else
+                {
+                    SendButtonON = false;
+                    isSending = false;
+                    SetStopButtonVisible(false);
+                    this.Invoke(new Action(() =>
+                    {
+                        buttonSG.Enabled = true;
+                        buttonQ.Enabled = true;
+                    }));
+                }
+            }
+        }
+
         // StopButton がクリックされたときの処理
         private void StopButton_Click(object sender, EventArgs e)
         {
@@ -375,6 +412,12 @@ namespace SOLBENEX
             if (comboBoxSerialPorts.Items.Count > 0)
             {
                 comboBoxSerialPorts.SelectedIndex = 0;
+            }
+            // Mono never raises DataReceived, so there waiting bytes are handed to the handler by a timer.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                var receiveTimer = new Timer(components) { Interval = 10, Enabled = true };
+                receiveTimer.Tick += (s, e) => { if (serialPort != null && serialPort.IsOpen && serialPort.BytesToRead > 0) SerialPort_DataReceived(serialPort, null); };
             }
         }
 
