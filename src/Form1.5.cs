@@ -413,7 +413,7 @@ namespace SOLBENEX
             {
                 comboBoxSerialPorts.SelectedIndex = 0;
             }
-            // Mono never raises DataReceived, so there waiting bytes are handed to the handler by a timer.
+            // Mono never raises DataReceived, so under Mono a timer hands waiting bytes to the handler.
             if (Type.GetType("Mono.Runtime") != null)
             {
                 var receiveTimer = new Timer(components) { Interval = 10, Enabled = true };
