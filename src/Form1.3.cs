@@ -1324,6 +1324,32 @@ namespace SOLBENEX
             if (dxfAText != null)
                 DxfATextOpen(dxfAText);
 
+            // The offset preview of the last closed-offset conversion, in the colour of compensated
+            // paths. Arcs are drawn as chords of at most 10°: type 3 counterclockwise from sa to
+            // ea, type 2 clockwise.
+            GL.LineWidth(1f);
+            GL.Color3(G41G42YellowL);
+            GL.Begin(BeginMode.Lines);
+            foreach (DXFdata dOf in LdxfOffset)
+            {
+                if (dOf.lac == 0)
+                {
+                    GL.Vertex3(dOf.sx * 0.01f, dOf.sy * 0.01f, 0.00f);
+                    GL.Vertex3(dOf.ex * 0.01f, dOf.ey * 0.01f, 0.00f);
+                    continue;
+                }
+                float sweep = dOf.ea - dOf.sa;
+                if (dOf.lac == 3 && sweep <= 0) sweep += 360f;
+                if (dOf.lac == 2 && sweep >= 0) sweep -= 360f;
+                int nOf = (int)Math.Ceiling(Math.Abs(sweep) / 10f);
+                for (int iOf = 0; iOf < nOf; iOf++)
+                {
+                    GL.Vertex3((dOf.cx + dOf.r * Math.Cos((dOf.sa + sweep * iOf / nOf) * PIs180I)) * 0.01f, (dOf.cy + dOf.r * Math.Sin((dOf.sa + sweep * iOf / nOf) * PIs180I)) * 0.01f, 0.00f);
+                    GL.Vertex3((dOf.cx + dOf.r * Math.Cos((dOf.sa + sweep * (iOf + 1) / nOf) * PIs180I)) * 0.01f, (dOf.cy + dOf.r * Math.Sin((dOf.sa + sweep * (iOf + 1) / nOf) * PIs180I)) * 0.01f, 0.00f);
+                }
+            }
+            GL.End();
+
             // A pink DXF overlay is drawn only when a file name is saved. D_DxfRotateXYZ 0 selects
             // the G17 variant, 1 the G18 variant, and any other value the G19 variant.
             if (Properties.Settings.Default.D_F3FileName != "")

@@ -933,5 +933,28 @@ namespace SOLBENEX
             // LineWidth call placed between them.
             GL.End();
         }
+
+        /********************************************************
+                         文字のアウトラインを描く
+        *********************************************************/
+        private void DxfATextOpen(DxfDocument dxfDoc)
+        {
+            // The outline document built by buttonOL holds only closed polylines of straight
+            // segments, drawn in white at the same 0.01 scale as the drawing above.
+            GL.LineWidth(1f);
+            GL.Color3(1.0, 1.0, 1.0);   //色：白色
+            GL.Begin(BeginMode.Lines);    //直線表示モード
+            foreach (var item in dxfDoc.Entities.Polylines2D)
+            {
+                for (int k = 0; k < item.Vertexes.Count; k++)
+                {
+                    var vertex = item.Vertexes[k];
+                    var nextVertex = item.Vertexes[(k + 1) % item.Vertexes.Count]; // 次の頂点
+                    GL.Vertex3((float)vertex.Position.X * 0.01f, (float)vertex.Position.Y * 0.01f, 0.00f);
+                    GL.Vertex3((float)nextVertex.Position.X * 0.01f, (float)nextVertex.Position.Y * 0.01f, 0.00f);
+                }
+            }
+            GL.End();
+        }
     }
 }

@@ -116,7 +116,7 @@ namespace netDxf.Entities
 
     public class Polyline2DVertex
     {
-        public Vector2 Position { get; internal set; }
+        public Vector2 Position { get; set; }
 
         // Tangent of a quarter of the included angle of the segment to the next vertex;
         // positive turns counterclockwise, 0 is a straight segment.
@@ -125,7 +125,7 @@ namespace netDxf.Entities
 
     public class Polyline2D : EntityObject
     {
-        internal Polyline2D(bool isClosed)
+        public Polyline2D(bool isClosed)
         {
             IsClosed = isClosed;
         }
