@@ -55,7 +55,7 @@ namespace LGrbl.Tests
                 var back = DxfDocument.Load(outFile).Entities.Lines
                     .Select(l => new[] { l.StartPoint.X, l.StartPoint.Y, l.EndPoint.X, l.EndPoint.Y });
                 Assert.Equal(f.LdxfOffset.Select(d => new double[] { d.sx, d.sy, d.ex, d.ey }), back);
-                f.Close();
+                f.Dispose();
             });
         }
 
@@ -73,7 +73,7 @@ namespace LGrbl.Tests
                 Assert.Empty(f.LdxfOffset);
                 Assert.Equal("", f.sDXFfileName);
                 Assert.False(erase.Visible);
-                f.Close();
+                f.Dispose();
             });
         }
 
@@ -113,7 +113,7 @@ namespace LGrbl.Tests
                 bool Near(double[] a, double[] b) => Math.Abs(a[0] - b[0]) < 0.002 && Math.Abs(a[1] - b[1]) < 0.002;
                 Assert.All(vertices, v => Assert.Contains(cuts, g => Near(g, v)));
                 Assert.All(cuts, g => Assert.Contains(vertices, v => Near(g, v)));
-                f.Close();
+                f.Dispose();
             });
         }
     }
