@@ -76,8 +76,12 @@ namespace SOLBENEX
             }
         }
 
+        /// <summary>
+        /// Form1 fits the stock to the program only while the range is shown, so "fit" shows it.
+        /// </summary>
         private void F3CB_CheckedChanged(object sender, EventArgs e)
         {
+            if (sender == F3labelFit && F3labelFit.Checked) F3CB_MaxMin.Checked = true;
             F3Redraw();
         }
 
@@ -257,12 +261,13 @@ namespace SOLBENEX
                     switch (path)
                     {
                         // Text in parentheses is skipped as a comment. The scan stops on the
-                        // closing parenthesis, which the default case then steps over.
+                        // closing parenthesis, which the default case then steps over, or at
+                        // the end of the text when the comment is never closed.
                         case "(":
                             int_G90 = cnt_str_p;
                             cnt_str_p += 1;
                             path = Mid(ill, cnt_str_p + 1, 1);
-                            while (path != ")")
+                            while (path != ")" && path != "")
                             {
                                 cnt_str_p += 1;
                                 path = Mid(ill, cnt_str_p + 1, 1);
@@ -1049,6 +1054,8 @@ namespace SOLBENEX
                             i_n_i = 0;
                             i_n_j = 0;
                         }
+                        // I and J are not modal: a block that leaves one out takes it as 0.
+                        i_std = 0; j_std = 0;
                         // Each block writes to its own slot in rec_str, indexed by the block
                         // counter. Blocks that produce no entity leave a null slot, and the join
                         // below treats that as empty.
