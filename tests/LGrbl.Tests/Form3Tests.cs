@@ -33,7 +33,8 @@ namespace LGrbl.Tests
                 Application.DoEvents();
                 Assert.Equal("Max X100.0 Y60.0 Z50.0", Ui.Get<Label>(form1, "F2labelMagentaXYZmax").Text);
                 Assert.Equal("Min X-100.0 Y-40.0 Z-50.0", Ui.Get<Label>(form1, "F2labelMagentaXYZmin").Text);
-                form1.Close();
+                form1.Dispose();
+                Settings.Default.Reload();
             });
         }
 
@@ -109,7 +110,8 @@ namespace LGrbl.Tests
                     Assert.Equal(plane != 2, x1 - x0 > 10);
                     Assert.Equal(plane != 1, y1 - y0 > 10);
                 }
-                form1.Close();
+                form1.Dispose();
+                Settings.Default.Reload();
             });
             File.Delete(path);
         }
