@@ -441,8 +441,6 @@ namespace SOLBENEX
             this.splitContainer1.Panel1.Controls.Add(this.label1);
             this.splitContainer1.Panel1.Controls.Add(this.progressBar1);
             this.splitContainer1.Panel1.Controls.Add(this.button1);
-            this.splitContainer1.Panel1.Controls.Add(this.button3);
-            this.splitContainer1.Panel1.Controls.Add(this.buttonErase);
             this.splitContainer1.Panel1.Controls.Add(this.F1PlayButton);
             this.splitContainer1.Panel1.Controls.Add(this.F1StopLabel);
             this.splitContainer1.Panel1.Controls.Add(this.label3);
@@ -509,8 +507,7 @@ namespace SOLBENEX
             // 
             // button3
             // 
-            this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button3.Location = new System.Drawing.Point(256, 568);
+            this.button3.Location = new System.Drawing.Point(8, 172);
             this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(64, 22);
             this.button3.Text = "DXF出力";
@@ -520,8 +517,7 @@ namespace SOLBENEX
             // 
             // buttonErase
             // 
-            this.buttonErase.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.buttonErase.Location = new System.Drawing.Point(324, 568);
+            this.buttonErase.Location = new System.Drawing.Point(76, 172);
             this.buttonErase.Name = "buttonErase";
             this.buttonErase.Size = new System.Drawing.Size(52, 22);
             this.buttonErase.Text = "消去";
@@ -687,6 +683,8 @@ namespace SOLBENEX
             this.tabPage1.Controls.Add(this.F1tOfset);
             this.tabPage1.Controls.Add(this.label6);
             this.tabPage1.Controls.Add(this.checkBoxE);
+            this.tabPage1.Controls.Add(this.button3);
+            this.tabPage1.Controls.Add(this.buttonErase);
             this.tabPage1.Controls.Add(this.checkBoxOffset);
             this.tabPage1.Controls.Add(this.groupBoxOffset);
             this.tabPage1.Controls.Add(this.panel1);
