@@ -65,6 +65,26 @@ namespace SOLBENEX
 			}
 		}
 
+		//NC言語の凡例を表示
+		private void nC言語ToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			MessageBox.Show(F1tipOSP_F, "NC言語");
+		}
+
+		//描画画面のマウス操作を表示
+		private void 描画操作ToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			MessageBox.Show("左ドラッグ ： 回転\n右ドラッグ ： 移動\nホイール ： 拡大・縮小\n" +
+				"中ボタンを押している間 ： カーソル行からアニメーション\n" +
+				"ダブルクリック ： 左ドラッグの後は視点を初期化、右ドラッグの後は全体を表示", "描画操作");
+		}
+
+		private void 設定の初期化ToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			Properties.Settings.Default.Reset();
+			MessageBox.Show("設定を初期化しました。");
+		}
+
 		/// <summary>
 		/// Builds one G-code program from the outline list, one block per entry, then shows the
 		/// processed text; an empty list still yields the two header blocks.

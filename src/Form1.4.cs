@@ -404,6 +404,105 @@ namespace SOLBENEX {
     }
 
     /// <summary>
+    /// The chosen font is kept in D_font1 when the program closes; fTextSize follows it so the
+    /// Ctrl zoom starts from the new size.
+    /// </summary>
+    private void フォントToolStripMenuItem_Click(object sender, EventArgs e) {
+      fontDialog1.Font = textBox1.Font;
+      if (fontDialog1.ShowDialog() == DialogResult.OK) {
+        textBox1.Font = fontDialog1.Font;
+        fTextSize = textBox1.Font.Size;
+      }
+    }
+
+    /// <summary>
+    /// Toggles the black editor background, colours the editor as Form1_Load does and keeps the
+    /// choice in D_F1WBcheck.
+    /// </summary>
+    private void テキスト背景ToolStripMenuItem_Click(object sender, EventArgs e) {
+      テキスト背景ToolStripMenuItem.Checked = !テキスト背景ToolStripMenuItem.Checked;
+      Settings.Default.D_F1WBcheck = テキスト背景ToolStripMenuItem.Checked;
+      if (テキスト背景ToolStripMenuItem.Checked) {
+        textBox1.BackColor = Color.Black;
+        textBox1.ForeColor = Color.White;
+      }
+      else {
+        textBox1.BackColor = SystemColors.Window;
+        textBox1.ForeColor = SystemColors.WindowText;
+      }
+    }
+
+    private void 設定ToolStripMenuItem_Click(object sender, EventArgs e) {
+      new Form5().Show();
+    }
+
+    private void 描画ToolStripMenuItem_Click(object sender, EventArgs e) {
+      Graphic_OpenTK_DXF();
+    }
+
+    private void 全解析ToolStripMenuItem_Click(object sender, EventArgs e) {
+      label1_Click(sender, e);
+    }
+
+    private void コメントToolStripMenuItem_Click(object sender, EventArgs e) {
+      CommentLines(true);
+    }
+
+    private void コメントを解除ToolStripMenuItem_Click(object sender, EventArgs e) {
+      CommentLines(false);
+    }
+
+    /// <summary>
+    /// Wraps each line the selection touches in "( )", the comment the checker strips, or takes
+    /// one such pair off again. Empty lines stay as they are; the changed lines stay selected.
+    /// </summary>
+    private void CommentLines(bool comment) {
+      string s = textBox1.Text;
+      int selEnd = textBox1.SelectionStart + textBox1.SelectionLength;
+      // A selection ending just after a line break does not take in the next line.
+      if (textBox1.SelectionLength > 0 && s[selEnd - 1] == '\n')
+        selEnd--;
+      int start = textBox1.SelectionStart == 0 ? 0 : s.LastIndexOf('\n', textBox1.SelectionStart - 1) + 1;
+      int end = s.IndexOf('\n', selEnd);
+      if (end < 0)
+        end = s.Length;
+      string[] lines = s.Substring(start, end - start).Split('\n');
+      for (int i = 0; i < lines.Length; i++) {
+        string line = lines[i].TrimEnd('\r');
+        string cr = lines[i].Substring(line.Length);
+        if (comment && line.Trim() != "")
+          line = "(" + line + ")";
+        else if (!comment && line.Length > 1 && line.StartsWith("(") && line.EndsWith(")"))
+          line = line.Substring(1, line.Length - 2);
+        lines[i] = line + cr;
+      }
+      string block = string.Join("\n", lines);
+      textBox1.Select(start, end - start);
+      textBox1.SelectedText = block;
+      textBox1.Select(start, block.Length);
+    }
+
+    private void 切り取りToolStripMenuItem_Click(object sender, EventArgs e) {
+      textBox1.Cut();
+    }
+
+    private void コピーToolStripMenuItem_Click(object sender, EventArgs e) {
+      textBox1.Copy();
+    }
+
+    private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e) {
+      textBox1.Paste();
+    }
+
+    private void すべて選択ToolStripMenuItem_Click(object sender, EventArgs e) {
+      textBox1.SelectAll();
+    }
+
+    private void 戻るToolStripMenuItem_Click(object sender, EventArgs e) {
+      textBox1.Undo();
+    }
+
+    /// <summary>
     /// The wheel only zooms while the pointer is over the box and Ctrl is held. Each notch changes
     /// the size by 0.5 point, whatever the size of Delta.
     /// </summary>

@@ -328,7 +328,7 @@ namespace SOLBENEX
 
                     // When the type code is 2, the file is treated as a drawing. If the user
                     // agrees to convert it, flags are set so that Form1_Load runs Scanning after
-                    // the controls are loaded. Otherwise the drawing is only previewed.
+                    // the controls are loaded. Otherwise the first Paint only previews the drawing.
                     if (dotLen == 2)
                     {
                         DialogResult result = MessageBox.Show("DXFデータに対して、\r\n変換 を実行しますか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -337,7 +337,6 @@ namespace SOLBENEX
                             bottan1ON = true;
                             bDragStart = true;
                         }
-                        else Graphic_OpenTK_DXF();
                     }
                     else
                     {
@@ -346,6 +345,7 @@ namespace SOLBENEX
                         // out garbled.
                         StreamReader sr = new StreamReader(s, Encoding.GetEncoding("Shift_JIS"));
                         textBox1.Text = sr.ReadToEnd();
+                        sr.Close();
                     }
                 }
             }

@@ -1,0 +1,100 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using SOLBENEX;
+using SOLBENEX.Properties;
+using Xunit;
+
+namespace LGrbl.Tests
+{
+    public class EditorTests
+    {
+        static readonly Encoding Sjis = Encoding.GetEncoding("Shift_JIS");
+
+        static void WithForm1(Action<Form1> body) => Ui.Run(() =>
+        {
+            Settings.Default.D_OSP = false;
+            var form1 = new Form1();
+            form1.Show();
+            Application.DoEvents();
+            body(form1);
+            form1.Close();
+        });
+
+        [Fact]
+        public void DroppedFileIsLoadedAndTitled() => WithForm1(form1 =>
+        {
+            string path = Path.Combine(Path.GetTempPath(), "editor_drop.nc");
+            File.WriteAllBytes(path, Sjis.GetBytes("G01X1.(穴)\r\nM30"));
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            Ui.Call(form1, "textBox1_DragDrop", form1.textBox1, drop);
+            Assert.Equal("G01X1.(穴)\r\nM30", form1.textBox1.Text);
+            Assert.Equal("LGrbl - editor_drop.nc", form1.Text);
+        });
+
+        [Fact]
+        public void OverwriteSaveWritesShiftJis() => WithForm1(form1 =>
+        {
+            string path = Path.Combine(Path.GetTempPath(), "editor_save.nc");
+            form1.sSavefileName = path;
+            form1.textBox1.Text = "G00X0Y0(原点)\r\nM30";
+            // Answers the overwrite question with OK.
+            var timer = new Timer { Interval = 200, Enabled = true };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.AcceptButton != null && f != form1);
+                if (box != null) { timer.Stop(); ((Button)box.AcceptButton).PerformClick(); }
+            };
+            Ui.Call(form1, "上書き保存ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(Sjis.GetBytes("G00X0Y0(原点)\r\nM30"), File.ReadAllBytes(path));
+        });
+
+        [Fact]
+        public void TextBackgroundTurnsBlackAndIsKept() => WithForm1(form1 =>
+        {
+            Settings.Default.D_F1WBcheck = false;
+            Ui.Call(form1, "テキスト背景ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(Color.Black, form1.textBox1.BackColor);
+            Assert.True(Settings.Default.D_F1WBcheck);
+            Ui.Call(form1, "テキスト背景ToolStripMenuItem_Click", null, EventArgs.Empty);
+        });
+
+        [Fact]
+        public void CommentThenUncommentGivesTheLinesBack() => WithForm1(form1 =>
+        {
+            form1.textBox1.Text = "G00X0\r\nG01X1.\r\n\r\nM30";
+            form1.textBox1.Select(3, 6);
+            Ui.Call(form1, "コメントToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal("(G00X0)\r\n(G01X1.)\r\n\r\nM30", form1.textBox1.Text);
+            Ui.Call(form1, "コメントを解除ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal("G00X0\r\nG01X1.\r\n\r\nM30", form1.textBox1.Text);
+        });
+
+        [Fact]
+        public void ReplaceWindowReplacesAndPutsTheFirstTextBack() => WithForm1(form1 =>
+        {
+            form1.textBox1.Text = "G01X1.\r\nG01Y2.";
+            Ui.Call(form1, "置換ToolStripMenuItem_Click_1", null, EventArgs.Empty);
+            var form6 = Ui.Get<Form6>(form1, "form6");
+            Ui.Get<TextBox>(form6, "F6textBox2").Text = "G01";
+            Ui.Get<TextBox>(form6, "F6textBox3").Text = "G00";
+            Ui.Call(form6, "F6buttonReplace_Click", null, EventArgs.Empty);
+            Assert.Equal("G00X1.\r\nG00Y2.", form1.textBox1.Text);
+            Assert.Equal("G00X1.\r\nG00Y2.", form6.F6textBox1.Text);
+            Ui.Call(form6, "F6buttonFirst_Click", null, EventArgs.Empty);
+            Assert.Equal("G01X1.\r\nG01Y2.", form1.textBox1.Text);
+            form6.Close();
+        });
+
+        [Fact]
+        public void SettingsMenuOpensForm5() => WithForm1(form1 =>
+        {
+            Ui.Call(form1, "設定ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Application.OpenForms.OfType<Form5>().Single().Close();
+        });
+    }
+}
