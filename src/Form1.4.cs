@@ -458,14 +458,17 @@ namespace SOLBENEX {
     /// </summary>
     private void CommentLines(bool comment) {
       string s = textBox1.Text;
-      int selEnd = textBox1.SelectionStart + textBox1.SelectionLength;
+      // SelectedText gives the length, since Mono's SelectionLength miscounts line breaks.
+      int selEnd = textBox1.SelectionStart + textBox1.SelectedText.Length;
       // A selection ending just after a line break does not take in the next line.
-      if (textBox1.SelectionLength > 0 && s[selEnd - 1] == '\n')
+      if (selEnd > textBox1.SelectionStart && s[selEnd - 1] == '\n')
         selEnd--;
       int start = textBox1.SelectionStart == 0 ? 0 : s.LastIndexOf('\n', textBox1.SelectionStart - 1) + 1;
       int end = s.IndexOf('\n', selEnd);
       if (end < 0)
         end = s.Length;
+      else if (end > start && s[end - 1] == '\r')
+        end--;
       string[] lines = s.Substring(start, end - start).Split('\n');
       for (int i = 0; i < lines.Length; i++) {
         string line = lines[i].TrimEnd('\r');

@@ -65,12 +65,13 @@ namespace LGrbl.Tests
         [Fact]
         public void CommentThenUncommentGivesTheLinesBack() => WithForm1(form1 =>
         {
-            form1.textBox1.Text = "G00X0\r\nG01X1.\r\n\r\nM30";
-            form1.textBox1.Select(3, 6);
+            form1.textBox1.Text = "G00X0\r\n\r\nG01X1.\r\nM30";
+            form1.textBox1.Select(3, 10);
             Ui.Call(form1, "コメントToolStripMenuItem_Click", null, EventArgs.Empty);
-            Assert.Equal("(G00X0)\r\n(G01X1.)\r\n\r\nM30", form1.textBox1.Text);
+            Assert.Equal("(G00X0)\r\n\r\n(G01X1.)\r\nM30", form1.textBox1.Text);
+            form1.textBox1.SelectAll();
             Ui.Call(form1, "コメントを解除ToolStripMenuItem_Click", null, EventArgs.Empty);
-            Assert.Equal("G00X0\r\nG01X1.\r\n\r\nM30", form1.textBox1.Text);
+            Assert.Equal("G00X0\r\n\r\nG01X1.\r\nM30", form1.textBox1.Text);
         });
 
         [Fact]
