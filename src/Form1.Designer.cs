@@ -442,7 +442,6 @@ namespace SOLBENEX
             this.splitContainer1.Panel1.Controls.Add(this.progressBar1);
             this.splitContainer1.Panel1.Controls.Add(this.button1);
             this.splitContainer1.Panel1.Controls.Add(this.F1PlayButton);
-            this.splitContainer1.Panel1.Controls.Add(this.F1StopLabel);
             this.splitContainer1.Panel1.Controls.Add(this.label3);
             // 
             // splitContainer1.Panel2
@@ -545,10 +544,10 @@ namespace SOLBENEX
             // 
             // F1StopLabel
             // 
-            this.F1StopLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.F1StopLabel.AutoSize = true;
+            this.F1StopLabel.BackColor = System.Drawing.Color.Black;
             this.F1StopLabel.ForeColor = System.Drawing.Color.Red;
-            this.F1StopLabel.Location = new System.Drawing.Point(324, 620);
+            this.F1StopLabel.Location = new System.Drawing.Point(3, 87);
             this.F1StopLabel.Name = "F1StopLabel";
             this.F1StopLabel.Text = "再生中";
             this.F1StopLabel.Visible = false;
@@ -645,6 +644,7 @@ namespace SOLBENEX
             this.glControl1.Controls.Add(this.F2labelMagentaXYZmax);
             this.glControl1.Controls.Add(this.F2labelMagentaXYZmin);
             this.glControl1.Controls.Add(this.F2labelXYZ);
+            this.glControl1.Controls.Add(this.F1StopLabel);
             this.glControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.glControl1.Location = new System.Drawing.Point(0, 0);
             this.glControl1.Name = "glControl1";
