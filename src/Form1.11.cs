@@ -327,6 +327,155 @@ float px, float py)
                 return true;
             return false;
         }
+        /// <summary>
+        /// True when the corner between line 1 and line 2 (line 1 walked back from its end, line 2
+        /// walked on from its start) is below 90°; a right angle is not acute.
+        /// </summary>
+        private bool IsAcuteAngle(float sx1, float sy1, float ex1, float ey1, float sx2, float sy2, float ex2, float ey2)
+        {
+            // 内積が正なら鋭角
+            return (sx1 - ex1) * (ex2 - sx2) + (sy1 - ey1) * (ey2 - sy2) > 0;
+        }
+        /// <summary>
+        /// The same corner angle in radians, 0..π: π/2 for a right angle, π for a straight run.
+        /// </summary>
+        private double GetAcuteAngle(float sx1, float sy1, float ex1, float ey1, float sx2, float sy2, float ex2, float ey2)
+        {
+            return Math.Abs(Math.Atan2(Cross(sx1 - ex1, sy1 - ey1, ex2 - sx2, ey2 - sy2),
+                (sx1 - ex1) * (ex2 - sx2) + (sy1 - ey1) * (ey2 - sy2)));
+        }
+        /// <summary>
+        /// True when the two finite segments cross or touch.
+        /// </summary>
+        private bool AreSegmentsIntersecting(float sx1, float sy1, float ex1, float ey1, float sx2, float sy2, float ex2, float ey2)
+        {
+            // 線分の交差判定 (外積の符号、0は端点が相手の線分上にあるか)
+            float d1 = Cross(ex1 - sx1, ey1 - sy1, sx2 - sx1, sy2 - sy1), d2 = Cross(ex1 - sx1, ey1 - sy1, ex2 - sx1, ey2 - sy1);
+            float d3 = Cross(ex2 - sx2, ey2 - sy2, sx1 - sx2, sy1 - sy2), d4 = Cross(ex2 - sx2, ey2 - sy2, ex1 - sx2, ey1 - sy2);
+            if (d1 * d2 < 0 && d3 * d4 < 0) return true;
+            return (d1 == 0 && SSoutCheck(sx2, sy2, sx1, sy1, ex1, ey1)) || (d2 == 0 && SSoutCheck(ex2, ey2, sx1, sy1, ex1, ey1))
+                || (d3 == 0 && SSoutCheck(sx1, sy1, sx2, sy2, ex2, ey2)) || (d4 == 0 && SSoutCheck(ex1, ey1, sx2, sy2, ex2, ey2));
+        }
+        /// <summary>
+        /// The end point moved on along start→end by |len|; the line always gets longer, whatever
+        /// the sign of the offset the length came from. A zero-length line keeps its end.
+        /// </summary>
+        private void ExtendLineEndPoint(float sx, float sy, float ex, float ey, float len, out float nx, out float ny)
+        {
+            float d = Vector2points(sx, sy, ex, ey);
+            nx = d == 0 ? ex : ex + (ex - sx) / d * Math.Abs(len);
+            ny = d == 0 ? ey : ey + (ey - sy) / d * Math.Abs(len);
+        }
+        /// <summary>
+        /// The start point moved back, away from the end, by |len|.
+        /// </summary>
+        private void ExtendLineStartPoint(float sx, float sy, float ex, float ey, float len, out float nx, out float ny)
+        {
+            ExtendLineEndPoint(ex, ey, sx, sy, len, out nx, out ny);
+        }
+        /// <summary>
+        /// The point of the ellipse at angleDeg (degrees). majorAxis and minorAxis are full axis
+        /// lengths, and the major axis is turned by rotation degrees from +X.
+        /// </summary>
+        private netDxf.Vector2 GetEllipsePoint(netDxf.Vector2 center, double majorAxis, double minorAxis, double angleDeg, double rotation)
+        {
+            double t = angleDeg * Math.PI / 180.0, f = rotation * Math.PI / 180.0;
+            double a = majorAxis * 0.5 * Math.Cos(t), b = minorAxis * 0.5 * Math.Sin(t);
+            return new netDxf.Vector2(center.X + a * Math.Cos(f) - b * Math.Sin(f), center.Y + a * Math.Sin(f) + b * Math.Cos(f));
+        }
+        /// <summary>
+        /// The spline's point at knot parameter t (de Boor on the weighted control points). t is
+        /// held inside the curve's domain, so the last knot gives the end point.
+        /// </summary>
+        private netDxf.Vector3 EvaluateSplinePoint(netDxf.Entities.Spline spline, double t)
+        {
+            int p = spline.Degree, n = spline.ControlPoints.Length - 1, k = p;
+            double[] u = spline.Knots;
+            t = Math.Max(u[p], Math.Min(u[n + 1], t));
+            // t を含む区間 u[k]～u[k+1] (終端では最後の区間)
+            while (k < n && u[k + 1] <= t && u[k + 1] < u[n + 1]) k++;
+            double[,] d = new double[p + 1, 4];
+            for (int i = 0; i <= p; i++)
+            {
+                netDxf.Vector3 c = spline.ControlPoints[k - p + i];
+                double w = spline.Weights[k - p + i];
+                d[i, 0] = c.X * w; d[i, 1] = c.Y * w; d[i, 2] = c.Z * w; d[i, 3] = w;
+            }
+            for (int r = 1; r <= p; r++)
+                for (int i = p; i >= r; i--)
+                {
+                    double den = u[i + 1 + k - r] - u[i + k - p], a = den == 0 ? 0 : (t - u[i + k - p]) / den;
+                    for (int c = 0; c < 4; c++) d[i, c] = (1 - a) * d[i - 1, c] + a * d[i, c];
+                }
+            return new netDxf.Vector3(d[p, 0] / d[p, 3], d[p, 1] / d[p, 3], d[p, 2] / d[p, 3]);
+        }
+        private double DistanceBetweenPoints(netDxf.Vector3 p1, netDxf.Vector3 p2)
+        {
+            return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y) + (p1.Z - p2.Z) * (p1.Z - p2.Z));
+        }
+        /// <summary>
+        /// Reads a drawing whose version DxfDocument.Load refuses (such as the R12 files Form3
+        /// writes): the file's $ACADVER is rewritten to AC1015, or a header saying so is put in
+        /// front, and the text is loaded from memory.
+        /// </summary>
+        private netDxf.DxfDocument DxfTextChange(string fileName)
+        {
+            // バイトをそのまま文字にして (ISO-8859-1)、レイヤ名などの文字コードは読込み側に任せる
+            System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding(28591);
+            string text = File.ReadAllText(fileName, latin1);
+            var ver = new System.Text.RegularExpressions.Regex(@"(\$ACADVER\s+1\s+)\S*");
+            text = ver.IsMatch(text) ? ver.Replace(text, "${1}AC1015", 1)
+                : "  0\r\nSECTION\r\n  2\r\nHEADER\r\n  9\r\n$ACADVER\r\n  1\r\nAC1015\r\n  0\r\nENDSEC\r\n" + text;
+            return netDxf.DxfDocument.Load(new MemoryStream(latin1.GetBytes(text)));
+        }
+        /// <summary>
+        /// Drops from each G00/G01 line the X and Y words that repeat where the tool already is
+        /// (from (0,0)); a rapid to the current point is left as a bare "G00", which the callers
+        /// remove. Arc lines keep their words.
+        /// </summary>
+        private string ProcessNCProgram(string sNC)
+        {
+            double[] pos = { 0, 0 };
+            string[] lines = sNC.Split(new[] { "\r\n" }, StringSplitOptions.None);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                bool move = lines[i].StartsWith("G00") || lines[i].StartsWith("G01");
+                lines[i] = System.Text.RegularExpressions.Regex.Replace(lines[i], @"([XY])([-+0-9.,]+)", w =>
+                {
+                    int a = w.Groups[1].Value == "X" ? 0 : 1;
+                    bool ok = double.TryParse(w.Groups[2].Value, out double v), same = ok && v == pos[a];
+                    pos[a] = ok ? v : double.NaN;
+                    return move && same ? "" : w.Value;
+                });
+            }
+            return string.Join("\r\n", lines);
+        }
+        /// <summary>
+        /// The ellipse chords, the spline step and the origin layer name reach their settings as
+        /// they are typed. A value that does not read as a number (chords: a whole number above 0;
+        /// step: a number above 0; offset: any number) is not taken and marks its box OrangeRed,
+        /// which stops button1_Click, until it is mended.
+        /// </summary>
+        private void F1tELL_TextChanged(object sender, EventArgs e)
+        {
+            bool ok = int.TryParse(F1tELL.Text, out int n) && n > 0;
+            if (ok) Properties.Settings.Default.D_F1tELL = F1tELL.Text;
+            F1tELL.BackColor = ok ? SystemColors.Window : Color.OrangeRed;
+        }
+        private void F1tSPL_TextChanged(object sender, EventArgs e)
+        {
+            bool ok = double.TryParse(F1tSPL.Text, out double d) && d > 0;
+            if (ok) Properties.Settings.Default.D_F1tSPL = F1tSPL.Text;
+            F1tSPL.BackColor = ok ? SystemColors.Window : Color.OrangeRed;
+        }
+        private void tOriginName_TextChanged(object sender, EventArgs e)
+        {
+            Properties.Settings.Default.D_tOriginName = tOriginName.Text;
+        }
+        private void F1tOfset_TextChanged(object sender, EventArgs e)
+        {
+            F1tOfset.BackColor = float.TryParse(F1tOfset.Text, out float f) ? SystemColors.Window : Color.OrangeRed;
+        }
 
         #region NCデータ解析用構造体
         /// <summary>
