@@ -42,6 +42,7 @@ namespace LGrbl.Tests
         public void ConverterWritesTheProgramsMovesAsDxfEntities()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dxf");
+            var entities = new List<string>();
             Ui.Run(() =>
             {
                 var form1 = new Form1();
@@ -59,26 +60,17 @@ namespace LGrbl.Tests
                 timer.Start();
                 Ui.Call(form3, "DXF_Changed");
                 timer.Stop();
+                // Read back as the program's DXF readers do: the R12 file goes through DxfTextChange.
+                var doc = (netDxf.DxfDocument)Ui.Call(form1, "DxfTextChange", path);
+                entities.AddRange(doc.Entities.Circles.Select(c => $"CIRCLE {c.Layer.Name} {c.Center.X:0.###} {c.Center.Y:0.###} {c.Radius:0.###}"));
+                entities.AddRange(doc.Entities.Lines.Select(l => $"LINE {l.Layer.Name} {l.StartPoint.X:0.###} {l.StartPoint.Y:0.###} {l.EndPoint.X:0.###} {l.EndPoint.Y:0.###}"));
+                entities.AddRange(doc.Entities.Arcs.Select(a => $"ARC {a.Layer.Name} {a.Center.X:0.###} {a.Center.Y:0.###} {a.Radius:0.###} {a.StartAngle:0.###} {a.EndAngle:0.###}"));
                 form1.Dispose();
             });
             Assert.Equal(new[] {
-                "CIRCLE ORIGIN 0 0 10", "LINE G00 0 0 10 0", "LINE G01 10 0 20 0",
-                "CIRCLE G01 15 0 5", "ARC G01 20 10 10 270 0" }, Entities(File.ReadAllLines(path)));
+                "CIRCLE ORIGIN 0 0 10", "CIRCLE G01 15 0 5", "LINE G00 0 0 10 0", "LINE G01 10 0 20 0",
+                "ARC G01 20 10 10 270 0" }, entities);
             File.Delete(path);
-        }
-
-        // Each LINE, ARC and CIRCLE as its type, layer and X/Y, radius and angle values.
-        static IEnumerable<string> Entities(string[] l)
-        {
-            var all = new List<List<string>>();
-            for (int i = 0; i + 1 < l.Length; i += 2)
-            {
-                int code = int.Parse(l[i]);
-                if (code == 0) all.Add(new List<string> { l[i + 1] });
-                else if (new[] { 8, 10, 20, 11, 21, 40, 50, 51 }.Contains(code) && all.Count > 0)
-                    all[all.Count - 1].Add(code == 8 ? l[i + 1] : Math.Round(double.Parse(l[i + 1]), 3).ToString());
-            }
-            return all.Where(e => e[0] == "LINE" || e[0] == "ARC" || e[0] == "CIRCLE").Select(e => string.Join(" ", e));
         }
 
         [Fact]
