@@ -33,8 +33,9 @@ namespace SOLBENEX
 			// file.
 			if (File.Exists(path))
 			{
-				// 拡張子 .txt の既定のアプリ（通常はメモ帳）で開く
-				Process.Start(path);
+				// 拡張子 .txt の既定のアプリ（通常はメモ帳）で開く。Mono では文書を xdg-open で開く
+				if (Type.GetType("Mono.Runtime") != null) Process.Start("xdg-open", "\"" + path + "\"");
+				else Process.Start(path);
 			}
 			else
 			{
@@ -56,8 +57,9 @@ namespace SOLBENEX
 
 			if (File.Exists(path))
 			{
-				// 拡張子 .pdf の既定値のアプリで開く
-				Process.Start(path);
+				// 拡張子 .pdf の既定値のアプリで開く。Mono では文書を xdg-open で開く
+				if (Type.GetType("Mono.Runtime") != null) Process.Start("xdg-open", "\"" + path + "\"");
+				else Process.Start(path);
 			}
 			else
 			{
