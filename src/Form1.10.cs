@@ -84,7 +84,6 @@ namespace SOLBENEX
 		private void 設定の初期化ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Properties.Settings.Default.Reset();
-			MessageBox.Show("設定を初期化しました。");
 		}
 
 		/// <summary>

@@ -53,7 +53,7 @@ namespace SOLBENEX
         /// </summary>
         private void buttonOL_Click(object sender, EventArgs e)
         {
-            if (F1textAL.Text == "" || F1comboBox1.SelectedItem == null) return;
+            if (F1textAL.Text == "") return;
             float h;
             try { h = float.Parse(F1tTextW.Text); }
             catch { h = 10.0f; F1tTextW.Text = "10"; }

@@ -1324,15 +1324,15 @@ namespace SOLBENEX
             if (dxfAText != null)
                 DxfATextOpen(dxfAText);
 
-            // The offset preview of the last closed-offset conversion, in the colour of compensated
-            // paths. Arcs are drawn as chords of at most 10°: type 3 counterclockwise from sa to
-            // ea, type 2 clockwise.
+            // The offset preview of the last offset conversion, in the colour of compensated paths.
+            // Types 0 and 1 are lines; arcs are drawn as chords of at most 10°: type 3
+            // counterclockwise from sa to ea, type 2 clockwise.
             GL.LineWidth(1f);
             GL.Color3(G41G42YellowL);
             GL.Begin(BeginMode.Lines);
             foreach (DXFdata dOf in LdxfOffset)
             {
-                if (dOf.lac == 0)
+                if (dOf.lac <= 1)
                 {
                     GL.Vertex3(dOf.sx * 0.01f, dOf.sy * 0.01f, 0.00f);
                     GL.Vertex3(dOf.ex * 0.01f, dOf.ey * 0.01f, 0.00f);

@@ -43,7 +43,7 @@ namespace SOLBENEX
         static string numerical_check(int kind, string value)
         {
             double d = Math.Round(double.Parse(value), 6);
-            if (d == 0 || double.IsNaN(d) || double.IsInfinity(d)) return "0";
+            if (d == 0) return "0";
             return d.ToString("0.######", System.Globalization.CultureInfo.InvariantCulture);
         }
 
@@ -111,14 +111,7 @@ namespace SOLBENEX
 
         private void F3DxMkButton_Click(object sender, EventArgs e)
         {
-            try
-            {
-                DXF_Changed();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
+            DXF_Changed();
         }
 
         private void F3DxfButtonOpen_Click(object sender, EventArgs e)
