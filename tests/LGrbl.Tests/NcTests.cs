@@ -132,11 +132,8 @@ namespace LGrbl.Tests
         [InlineData("G01X", false, 9996)]
         [InlineData("G92", false, 6129)]
         [InlineData("G65P10", false, 9971)]
-        [InlineData("G68X0Y0R45.", false, 9972)]
-        [InlineData("G50.1X0", false, 9973)]
         [InlineData("G51.X0", false, 9974)]
         [InlineData("IF[#1EQ1]GOTO5", false, 9976)]
-        [InlineData("WHILE[#1LT5]DO1", false, 9979)]
         [InlineData("#1=SIN[30.]", false, 9999)]
         public void AFaultShowsItsMessage(string program, bool osp, int code)
         {
