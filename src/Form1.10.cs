@@ -78,7 +78,8 @@ namespace SOLBENEX
 		{
 			MessageBox.Show("左ドラッグ ： 回転\n右ドラッグ ： 移動\nホイール ： 拡大・縮小\n" +
 				"中ボタンを押している間 ： カーソル行からアニメーション\n" +
-				"ダブルクリック ： 左ドラッグの後は視点を初期化、右ドラッグの後は全体を表示", "描画操作");
+				"ダブルクリック ： 左ドラッグの後は視点を初期化、右ドラッグの後は全体を表示\n" +
+				"Shift / Ctrl / Alt を押しながらダブルクリック ： G18 / G19 / 斜め の視点", "描画操作");
 		}
 
 		private void 設定の初期化ToolStripMenuItem_Click(object sender, EventArgs e)
