@@ -134,7 +134,6 @@ namespace SOLBENEX
             foreach (string ext in ncExtensions)
             {
                 // Path.GetExtension() 。だと、ドット付きになる
-                dotLen = ext.Length;
                 // Compares the extension after the last dot, so "t" matches "x.t" but not "x.dxt".
                 if (filePath.EndsWith("." + ext, StringComparison.Ordinal))
                 {
@@ -144,7 +143,6 @@ namespace SOLBENEX
             // Only reached when no machining extension matched.
             foreach (string ext in dxfExtensions)
             {
-                dotLen = ext.Length;
                 if (filePath.EndsWith("." + ext, StringComparison.Ordinal))
                 {
                     return 2; // dxfファイルのとき2

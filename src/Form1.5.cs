@@ -32,7 +32,8 @@ namespace SOLBENEX
         private void SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Runs on the serial port's worker thread (under Mono, from the UI timer that
-            // LoadSerialPorts starts), so every control update below goes through Invoke; any exception is shown in a message box instead of escaping the event.
+            // LoadSerialPorts starts), so every control update below goes through Invoke; any
+            // exception is shown in a message box instead of escaping the event.
             try
             {
                 string rawData = serialPort.ReadExisting(); // 受信データを読み込み
