@@ -85,6 +85,10 @@ namespace SOLBENEX
 		private void 設定の初期化ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Properties.Settings.Default.Reset();
+			// Mono lays the editor out again when Form1_Load sets its font, so its bounds are kept.
+			System.Drawing.Rectangle bounds = textBox1.Bounds;
+			Form1_Load(null, null);
+			textBox1.Bounds = bounds;
 		}
 
 		/// <summary>

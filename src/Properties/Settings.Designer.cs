@@ -10,10 +10,10 @@ namespace SOLBENEX.Properties
             get { return defaultInstance; }
         }
 
-        // Mono writes an unread setting as an empty value, so every value is read before saving.
+        // Mono writes an unwritten setting as an empty value, so every value is written back to itself before saving.
         public override void Save()
         {
-            foreach (global::System.Configuration.SettingsProperty property in Properties) { object value = this[property.Name]; }
+            foreach (global::System.Configuration.SettingsProperty property in Properties) this[property.Name] = this[property.Name];
             base.Save();
         }
 

@@ -23,6 +23,24 @@ namespace LGrbl.Tests
                 form1.Close();
                 Settings.Default.Reload();
                 Assert.Equal(new Size(1000, 700), Settings.Default.D_Form1Size);
+                // A setting the session left alone keeps its default.
+                Assert.Equal("1000", Settings.Default.D_F5_TB_LoopMax);
+            });
+        }
+
+        [Fact]
+        public void SettingsResetHoldsAfterClose()
+        {
+            Ui.Run(() =>
+            {
+                var form1 = new Form1();
+                form1.Show();
+                Application.DoEvents();
+                Ui.Get<TextBox>(form1, "textBoxCAM_F").Text = "250";
+                Ui.Call(form1, "設定の初期化ToolStripMenuItem_Click", null, System.EventArgs.Empty);
+                form1.Close();
+                Settings.Default.Reload();
+                Assert.Equal("100", Settings.Default.D_textBoxCAM_F);
             });
         }
     }
