@@ -30,6 +30,7 @@ namespace SOLBENEX
             LdxfOffset.Clear();
             Graphic_OpenTK_DXF();
             buttonErase.Visible = false;
+            button3.Visible = false;
         }
 
         /// <summary>

@@ -1325,8 +1325,8 @@ namespace SOLBENEX
                 DxfATextOpen(dxfAText);
 
             // The offset preview of the last offset conversion, in the colour of compensated paths.
-            // Types 0 and 1 are lines; arcs are drawn as chords of at most 10°: type 3
-            // counterclockwise from sa to ea, type 2 clockwise.
+            // Types 0 and 1 are lines; arcs are drawn as chords of at most 10° from their start
+            // point to their end point around the centre: type 3 counterclockwise, type 2 clockwise.
             GL.LineWidth(1f);
             GL.Color3(G41G42YellowL);
             GL.Begin(BeginMode.Lines);
@@ -1338,14 +1338,15 @@ namespace SOLBENEX
                     GL.Vertex3(dOf.ex * 0.01f, dOf.ey * 0.01f, 0.00f);
                     continue;
                 }
-                float sweep = dOf.ea - dOf.sa;
+                float sa = (float)(Math.Atan2(dOf.sy - dOf.cy, dOf.sx - dOf.cx) / PIs180I);
+                float sweep = (float)(Math.Atan2(dOf.ey - dOf.cy, dOf.ex - dOf.cx) / PIs180I) - sa;
                 if (dOf.lac == 3 && sweep <= 0) sweep += 360f;
                 if (dOf.lac == 2 && sweep >= 0) sweep -= 360f;
                 int nOf = (int)Math.Ceiling(Math.Abs(sweep) / 10f);
                 for (int iOf = 0; iOf < nOf; iOf++)
                 {
-                    GL.Vertex3((dOf.cx + dOf.r * Math.Cos((dOf.sa + sweep * iOf / nOf) * PIs180I)) * 0.01f, (dOf.cy + dOf.r * Math.Sin((dOf.sa + sweep * iOf / nOf) * PIs180I)) * 0.01f, 0.00f);
-                    GL.Vertex3((dOf.cx + dOf.r * Math.Cos((dOf.sa + sweep * (iOf + 1) / nOf) * PIs180I)) * 0.01f, (dOf.cy + dOf.r * Math.Sin((dOf.sa + sweep * (iOf + 1) / nOf) * PIs180I)) * 0.01f, 0.00f);
+                    GL.Vertex3((dOf.cx + dOf.r * Math.Cos((sa + sweep * iOf / nOf) * PIs180I)) * 0.01f, (dOf.cy + dOf.r * Math.Sin((sa + sweep * iOf / nOf) * PIs180I)) * 0.01f, 0.00f);
+                    GL.Vertex3((dOf.cx + dOf.r * Math.Cos((sa + sweep * (iOf + 1) / nOf) * PIs180I)) * 0.01f, (dOf.cy + dOf.r * Math.Sin((sa + sweep * (iOf + 1) / nOf) * PIs180I)) * 0.01f, 0.00f);
                 }
             }
             GL.End();

@@ -173,11 +173,11 @@ namespace SOLBENEX
                         y0 = k + (float)(l * Math.Sin(0));
 
                         //右から左
-                        DXFdata dt = new DXFdata(3, j + l + cenx_hosei, k + ceny_hosei, j - l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 0, 0);
+                        DXFdata dt = new DXFdata(3, j + l + cenx_hosei, k + ceny_hosei, j - l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 0, 180);
                         DXFdataList.Add(dt);
 
                         //左から右
-                        dt = new DXFdata(3, j - l + cenx_hosei, k + ceny_hosei, j + l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 0, 0);
+                        dt = new DXFdata(3, j - l + cenx_hosei, k + ceny_hosei, j + l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 180, 0);
                         DXFdataList.Add(dt);
                     }
                 }
@@ -460,18 +460,19 @@ namespace SOLBENEX
                     x0 = j + (float)(l * Math.Cos(0));
                     y0 = k + (float)(l * Math.Sin(0));
 
-                    DXFdata dt = new DXFdata(3, j + l + cenx_hosei, k + ceny_hosei, j - l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 0, 0);
+                    DXFdata dt = new DXFdata(3, j + l + cenx_hosei, k + ceny_hosei, j - l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 0, 180);
                     // In small-circle mode, circles with radius up to half of cs2 (diameter up to
                     // cs2) go to DXFdataList_c, which every chaining branch processes first. With
                     // cs2 = 5, a circle of radius 2.5 counts as small and one of radius 2.6 does
                     // not.
                     if (!radioButtonCAM_Cir.Checked || !(l <= cs2 * 0.5f)) DXFdataList.Add(dt); else DXFdataList_c.Add(dt);
-                    dt = new DXFdata(3, j - l + cenx_hosei, k + ceny_hosei, j + l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 0, 0);
+                    dt = new DXFdata(3, j - l + cenx_hosei, k + ceny_hosei, j + l + cenx_hosei, k + ceny_hosei, j + cenx_hosei, k + ceny_hosei, l, 180, 0);
                     if (!radioButtonCAM_Cir.Checked || !(l <= cs2 * 0.5f)) DXFdataList.Add(dt); else DXFdataList_c.Add(dt);
                 }
             }
 
             buttonErase.Visible = true;
+            button3.Visible = false;
             string CamE = "", CamE2 = "";
             float dCAM_Err = 0.5f;
             int pmax_OL, pmax_ON, passes, cAD = 0;
@@ -761,7 +762,7 @@ namespace SOLBENEX
                             // crossing by its offset lines is cut as two extended ends. This
                             // avoids a single intersection point, which is skipped for acute or
                             // crossing corners.
-                            if (!IsAcuteAngle(p, q, r, s, i, j, k, l) && !AreSegmentsIntersecting(p, q, r, s, i, j, k, l) && checkBoxE.Checked)
+                            if (!IsAcuteAngle(p, q, r, s, i, j, k, l) && !AreSegmentsIntersecting(p, q, r, s, i, j, k, l) && (tabControl1.SelectedIndex != 2 ? checkBoxE : checkBoxEA).Checked)
                             {
                                 // The extension is offset * tan((π - angle) / 4). For a 90° corner
                                 // and an offset of 0.5 it is 0.5 * tan(π/8), about 0.207.
@@ -1455,7 +1456,7 @@ namespace SOLBENEX
                                 OffsetLine(LdxfOffsetA[j2 + 1].sx, LdxfOffsetA[j2 + 1].sy, LdxfOffsetA[j2 + 1].ex, LdxfOffsetA[j2 + 1].ey, dCAM_Err, out i, out j, out k, out l);
                                 // Corner extension between two lines follows the same rule and
                                 // formula as in the closed mode.
-                                if (!IsAcuteAngle(p, q, r, s, i, j, k, l) && !AreSegmentsIntersecting(p, q, r, s, i, j, k, l) && checkBoxE.Checked)
+                                if (!IsAcuteAngle(p, q, r, s, i, j, k, l) && !AreSegmentsIntersecting(p, q, r, s, i, j, k, l) && (tabControl1.SelectedIndex != 2 ? checkBoxE : checkBoxEA).Checked)
                                 {
                                     dCAM_Err2 = dCAM_Err * (float)Math.Tan(0.25 * (Math.PI - GetAcuteAngle(p, q, r, s, i, j, k, l)));
                                     ExtendLineEndPoint(p, q, r, s, dCAM_Err2, out t, out x);

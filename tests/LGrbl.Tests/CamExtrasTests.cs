@@ -116,5 +116,26 @@ namespace LGrbl.Tests
                 f.Dispose();
             });
         }
+
+        [Fact]
+        public void TextTabExtendsCornersByItsOwnBox()
+        {
+            Ui.Run(() =>
+            {
+                var f = Open();
+                Ui.Get<TabControl>(f, "tabControl1").SelectedIndex = 2;
+                Ui.Get<ComboBox>(f, "F1comboBox1").SelectedItem = "DejaVu Sans";
+                Set(f, "F1textAL", "L");
+                Set(f, "F1tTextW", "10");
+                Set(f, "F1tOfsetA", "0.5");
+                Ui.Get<CheckBox>(f, "checkBoxE").Checked = false;
+                Ui.Get<CheckBox>(f, "checkBoxEA").Checked = true;
+                Ui.Call(f, "buttonOL_Click", null, EventArgs.Empty);
+                Ui.Call(f, "buttonOLs_Click", null, EventArgs.Empty);
+                // The top right corner of the L's stem is chamfered.
+                Assert.Contains("G01X1.191F600\r\nG01X1.484Y8.207\r\n", f.textBox1.Text);
+                f.Dispose();
+            });
+        }
     }
 }

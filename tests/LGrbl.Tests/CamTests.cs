@@ -86,6 +86,14 @@ namespace LGrbl.Tests
         }
 
         [Fact]
+        public void OpenOffsetCutsACircleOnce()
+        {
+            WithForm(f => Assert.Equal("G90F100\r\nG92X0Y0\r\n(PASS-1)\r\nM5\r\nG01S50M3\r\nG00X9.5Y30.0F600\r\n"
+                + "G03X10.5Y30.0I0.5\r\nG03X9.5Y30.0I-0.5\r\n\r\nM05\r\nG00X0Y0\r\nM30\r\n",
+                Convert(f, Dxf("AC1015", "0 CIRCLE 10 10 20 30 40 1"), "open")));
+        }
+
+        [Fact]
         public void RefusesToConvertWithABadOffset()
         {
             WithForm(f =>
