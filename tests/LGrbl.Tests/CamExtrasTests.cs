@@ -128,6 +128,7 @@ namespace LGrbl.Tests
                 Set(f, "F1textAL", "L");
                 Set(f, "F1tTextW", "10");
                 Set(f, "F1tOfsetA", "0.5");
+                Set(f, "textBoxCAM_FA", "600");
                 Ui.Get<CheckBox>(f, "checkBoxE").Checked = false;
                 Ui.Get<CheckBox>(f, "checkBoxEA").Checked = true;
                 Ui.Call(f, "buttonOL_Click", null, EventArgs.Empty);
