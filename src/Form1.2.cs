@@ -18,6 +18,9 @@ namespace SOLBENEX
     {
         private void GlControl1_DoubleClick(object sender, EventArgs e)
         {
+            ShfitButton = (Control.ModifierKeys & Keys.Shift) != 0;
+            ContrlButton = (Control.ModifierKeys & Keys.Control) != 0;
+            AltButton = (Control.ModifierKeys & Keys.Alt) != 0;
             // Shift is tested before Ctrl and Alt, so Shift wins when several are held. Any
             // MouseButtan_select value other than 0 or 1 matches no branch and nothing happens.
             if (MouseButtan_select == 0 && ShfitButton)

@@ -227,21 +227,15 @@ namespace SOLBENEX {
       GetTextIfo_Text1();
       TextCheng();
       ContrlButton = false;
-      ShfitButton = AltButton = false;
     }
 
     /// <summary>
     /// ContrlButton stays true from a Ctrl key-down until the next key-up. This lets Ctrl with
-    /// numpad +/- and Ctrl with the mouse wheel change the size. Shift, Ctrl and Alt held this way
-    /// choose the view of a double-click on the 3D view.
+    /// numpad +/- and Ctrl with the mouse wheel change the size.
     /// </summary>
     private void textBox1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
       if (e.Control)
         ContrlButton = true;
-      if (e.Shift)
-        ShfitButton = true;
-      if (e.Alt)
-        AltButton = true;
 
       if (ContrlButton && e.KeyCode == System.Windows.Forms.Keys.Add) {
         // The size moves in 0.5 point steps and is held between 1 and 100 points.
