@@ -431,8 +431,8 @@ namespace SOLBENEX
             }
             textBoxCAM_Cir.Text = Properties.Settings.Default.D_textBoxCAM_Cir;
             // The conversion requested at startup runs here, after the saved settings have been
-            // applied to the controls.
-            if (bDragStart) Scanning(null);
+            // applied to the controls, and only once: 設定の初期化 runs this method again.
+            if (bDragStart) { bDragStart = false; Scanning(null); }
         }
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
