@@ -246,10 +246,7 @@ namespace SOLBENEX
                 //ファイル上の全ての要素のPolyline2Dについて
                 foreach (var item in loaded_doc.Entities.Polylines2D)
                 {
-                    // xsb and ysb keep the first vertex of an open polyline; bClosedFlg mirrors
-                    // IsClosed.
-                    float xsb = 0.0f;
-                    float ysb = 0.0f;
+                    // bClosedFlg mirrors IsClosed.
                     bool bClosedFlg = true;
                     if (!item.IsClosed)
                         bClosedFlg = false;
@@ -267,17 +264,6 @@ namespace SOLBENEX
                         a = Math.Abs((float)nextVertex.Position.X) <= 0.000001f ? 0.0f : (float)nextVertex.Position.X;
                         b = Math.Abs((float)nextVertex.Position.Y) <= 0.000001f ? 0.0f : (float)nextVertex.Position.Y;
 
-                        // For an open polyline the first vertex is recorded at k == 0, so that
-                        // straight segments ending there can be left out below.
-                        if (!bClosedFlg)
-                        {
-                            if (k == 0)
-                            {
-                                xsb = x;
-                                ysb = yMin;
-                            }
-                        }
-
                         // bulgeがゼロで直線
                         if (vertex.Bulge == 0)
                         {
@@ -288,11 +274,11 @@ namespace SOLBENEX
                             }
                             else
                             {
-                                // An open polyline draws no straight segment that ends on its
-                                // first vertex, which leaves out the wrap-around segment from the
-                                // last vertex back to the start. Closed polylines draw every
-                                // segment.
-                                if (a != xsb || b != ysb)
+                                // An open polyline draws no wrap-around segment from its last
+                                // vertex back to the start, straight or bulged, while a segment
+                                // of its own that ends on the start is drawn. Closed polylines
+                                // draw every segment.
+                                if (k < item.Vertexes.Count - 1)
                                 {
                                     GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
                                     GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
@@ -300,7 +286,7 @@ namespace SOLBENEX
                             }
 
                         }
-                        else
+                        else if (bClosedFlg || k < item.Vertexes.Count - 1)
                         {
                             // 円弧
                             double bulge = vertex.Bulge;
@@ -317,11 +303,12 @@ namespace SOLBENEX
                             // The centre lies on the perpendicular through the chord's midpoint
                             // (aa2, bb2). aaa and bbb are the unit vector to the left of the
                             // chord, (-(b - yMin), a - x)/d, scaled by the centre's distance from
-                            // the chord, √(r² - (d/2)²).
+                            // the chord, √(r² - (d/2)²), taken as 0 where r, rounded to float,
+                            // falls just under d/2 (a half circle).
                             double aa2 = (x + a) / 2;
                             double bb2 = (yMin + b) / 2;
-                            double aaa = -(b - yMin) * (Math.Sqrt(radi * radi - (bulgeDist / 2 * (bulgeDist / 2))) / bulgeDist);
-                            double bbb = (a - x) * (Math.Sqrt(radi * radi - (bulgeDist / 2 * (bulgeDist / 2))) / bulgeDist);
+                            double aaa = -(b - yMin) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
+                            double bbb = (a - x) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
 
                             // pMove chooses the side. A positive bulge puts the centre left of the
                             // chord and a negative one right, and a bulge larger than 1 in size
@@ -426,10 +413,11 @@ namespace SOLBENEX
                     for (int j = 0; j < Step; j++)
                     {
                         // 分割点を計算
-                        a1 = (float)(j * 360.0 / Step); // 開始角度
-                        // With Step = 36, for instance, the angle advances in 10-degree steps: j =
-                        // 0 covers 0 to 10 and j = 35 covers 350 to 360, which closes the curve.
-                        a2 = (float)((j + 1) * 360.0 / Step); // 終了角度
+                        a1 = (float)EllipseArcParameter(item, (double)j / Step); // 開始角度
+                        // The Step chords share the arc from StartAngle to EndAngle. With Step =
+                        // 36 a full ellipse advances in 10-degree steps: j = 0 covers 0 to 10 and
+                        // j = 35 covers 350 to 360, which closes the curve.
+                        a2 = (float)EllipseArcParameter(item, (double)(j + 1) / Step); // 終了角度
 
                         // GetEllipsePoint receives the angle in degrees together with the axes and
                         // the rotation. Each chord joins the points returned for two consecutive
@@ -686,10 +674,8 @@ namespace SOLBENEX
             foreach (var item in loaded_doc.Entities.Polylines2D)
             {
                 // Vertex pairing and the open/closed rule are the same as in the red pass, but
-                // here the offset is added to both end points before the first vertex is recorded
-                // and before the bulge geometry is computed.
-                float xsb = 0.0f;
-                float ysb = 0.0f;
+                // here the offset is added to both end points before the bulge geometry is
+                // computed.
                 bool bClosedFlg = true;
                 if (!item.IsClosed)
                     bClosedFlg = false;
@@ -712,15 +698,6 @@ namespace SOLBENEX
                     a += x_min;
                     b += y_min;
 
-                    if (!bClosedFlg)
-                    {
-                        if (k == 0)
-                        {
-                            xsb = x;
-                            ysb = yMin;
-                        }
-                    }
-
                     // bulgeがゼロで直線
                     if (vertex.Bulge == 0)
                     {
@@ -731,9 +708,8 @@ namespace SOLBENEX
                         }
                         else
                         {
-                            // Both sides of this comparison are shifted values, because xsb and
-                            // ysb were recorded after the shift.
-                            if (a != xsb || b != ysb)
+                            // 開いたポリラインでは始点へ戻る線を描かない
+                            if (k < item.Vertexes.Count - 1)
                             {
                                 GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
                                 GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
@@ -741,7 +717,7 @@ namespace SOLBENEX
                         }
 
                     }
-                    else
+                    else if (bClosedFlg || k < item.Vertexes.Count - 1)
                     {
                         // 円弧
                         double bulge = vertex.Bulge;
@@ -751,8 +727,8 @@ namespace SOLBENEX
 
                         double aa2 = (x + a) / 2;
                         double bb2 = (yMin + b) / 2;
-                        double aaa = -(b - yMin) * (Math.Sqrt(radi * radi - (bulgeDist / 2 * (bulgeDist / 2))) / bulgeDist);
-                        double bbb = (a - x) * (Math.Sqrt(radi * radi - (bulgeDist / 2 * (bulgeDist / 2))) / bulgeDist);
+                        double aaa = -(b - yMin) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
+                        double bbb = (a - x) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
 
                         double pMove = (bulge < 0 ? -1 : 1);
                         if (Math.Abs(bulge) > 1)
@@ -843,8 +819,8 @@ namespace SOLBENEX
                 for (int j = 0; j < Step; j++)
                 {
                     // 分割点を計算
-                    a1 = (float)(j * 360.0 / Step); // 開始角度
-                    a2 = (float)((j + 1) * 360.0 / Step); // 終了角度
+                    a1 = (float)EllipseArcParameter(item, (double)j / Step); // 開始角度
+                    a2 = (float)EllipseArcParameter(item, (double)(j + 1) / Step); // 終了角度
 
                     var startPoint = GetEllipsePoint(center, item.MajorAxis, item.MinorAxis, a1, item.Rotation);
                     var endPoint = GetEllipsePoint(center, item.MajorAxis, item.MinorAxis, a2, item.Rotation);
@@ -955,6 +931,22 @@ namespace SOLBENEX
                 }
             }
             GL.End();
+        }
+
+        /// <summary>
+        /// The parameter (degrees, as GetEllipsePoint takes it) at the given fraction, 0 to 1, of
+        /// the ellipse's arc, which runs counterclockwise from StartAngle to EndAngle; equal angles
+        /// give the full ellipse, from 0 to 360 degrees.
+        /// </summary>
+        private double EllipseArcParameter(netDxf.Entities.Ellipse ellipse, double fraction)
+        {
+            // StartAngle and EndAngle are directions from the centre, so each becomes the
+            // parameter of the point of the ellipse in that direction.
+            double s = ellipse.StartAngle * Math.PI / 180.0, e = ellipse.EndAngle * Math.PI / 180.0;
+            double ts = Math.Atan2(ellipse.MajorAxis * Math.Sin(s), ellipse.MinorAxis * Math.Cos(s)) * 180.0 / Math.PI;
+            double te = Math.Atan2(ellipse.MajorAxis * Math.Sin(e), ellipse.MinorAxis * Math.Cos(e)) * 180.0 / Math.PI;
+            if (te <= ts) te += 360.0;
+            return ts + fraction * (te - ts);
         }
     }
 }

@@ -229,10 +229,8 @@ namespace SOLBENEX
             //===DXFファイルからポリラインを読込んで表示する
             foreach (netDxf.Entities.Polyline2D pl in dxfObj.Entities.Polylines2D)
             {
-                float link_x = 0; // 始点X（閉じていない場合に保存する変数）
-                float link_y = 0; // 始点Y（閉じていない場合に保存する変数）
-                // iscl decides below whether the straight segment that wraps from the last vertex
-                // back to the first is drawn.
+                // iscl decides below whether the segment that wraps from the last vertex back to
+                // the first is drawn.
                 bool iscl = true;
                 if (!pl.IsClosed)
                     iscl = false;
@@ -251,18 +249,6 @@ namespace SOLBENEX
                     sy = Math.Abs((float)v1.Position.Y) <= 0.000001f ? 0 : (float)v1.Position.Y;
                     ex = Math.Abs((float)v2.Position.X) <= 0.000001f ? 0 : (float)v2.Position.X;
                     ey = Math.Abs((float)v2.Position.Y) <= 0.000001f ? 0 : (float)v2.Position.Y;
-                    //===ポリラインが始点と終点が違う場合に始点を記録をしておく===
-                    if (!iscl)
-                    {
-                        // Only the first pass records the start point, and link_x and link_y keep
-                        // the snapped values so that the exact comparison below can match.
-                        if (i1 == 0)
-                        {
-                            link_x = sx;
-                            link_y = sy;
-
-                        }
-                    }
                     // btlgの値が「0」の場合は「直線」なので、結ぶだけで終了です
                     if (v1.Bulge == 0)
                     {
@@ -275,11 +261,10 @@ namespace SOLBENEX
                         }
                         else
                         {
-                            // An open polyline skips any straight segment whose end equals the
-                            // first vertex exactly. With vertices A, B, C, D the wrapping pair D
-                            // to A is dropped, and so is any other straight segment that ends on
-                            // A.
-                            if (ex != link_x || ey != link_y)
+                            // An open polyline skips the wrapping segment, straight or bulged:
+                            // with vertices A, B, C, D the pair D to A is dropped, while a
+                            // segment C to A of a polyline A, B, C, A is drawn.
+                            if (i1 < pl.Vertexes.Count - 1)
                             {
                                 GL.Vertex3((sx + ZDXFOFSTX) * 0.01f, (sy + ZDXFOFSTY) * 0.01f, (GA3MOZ + ZDXFOFSTZ) * 0.01f);
                                 GL.Vertex3((ex + ZDXFOFSTX) * 0.01f, (ey + ZDXFOFSTY) * 0.01f, (ey4MOZ + ZDXFOFSTZ) * 0.01f);
@@ -287,7 +272,7 @@ namespace SOLBENEX
                         }
                     }
                     // btlgの値が「0」でない場合は「円弧」なので、btlgの値と始点、終点の位置関係から「円」を区切ります
-                    else
+                    else if (iscl || i1 < pl.Vertexes.Count - 1)
                     {
 
                     // A bulged segment is turned into a center, a radius and degree angles, then
@@ -309,7 +294,8 @@ namespace SOLBENEX
 
                     // 始点と終点の垂直二等分線上にある中心を求める
                     // d は始点から円の中心までの距離で、r^2 = (length/2)^2 + d^2 の関係から計算できます
-                    double d = Math.Sqrt(mpx * mpx - (length / 2) * (length / 2));
+                    // Held at 0 where the radius, rounded to float, falls just under length / 2.
+                    double d = Math.Sqrt(Math.Max(0, mpx * mpx - (length / 2) * (length / 2)));
 
                     // 垂直二等分線の単位ベクトル
                     double perpX = -(ey - sy) * (d / length);
@@ -433,11 +419,11 @@ namespace SOLBENEX
 
                 for (int s = 0; s < steps; s++)
                 {
-                    // 角度は 0 度から 360 度まで分割
-                    sa = (float)(s * 360.0 / steps);
-                    // Each segment covers 360 / steps degrees; with steps = 72, s = 5 spans 25 to
-                    // 30 degrees. The sweep is always the full range from 0 to 360.
-                    sc = (float)((s + 1) * 360.0 / steps);
+                    // 角度は 始点から終点まで分割 (全周は 0 度から 360 度)
+                    sa = (float)EllipseArcParameter(ell, (double)s / steps);
+                    // Each segment covers 1 / steps of the arc from StartAngle to EndAngle; for a
+                    // full ellipse with steps = 72, s = 5 spans 25 to 30 degrees.
+                    sc = (float)EllipseArcParameter(ell, (double)(s + 1) / steps);
 
                     // 各角度に対応する座標を計算
                     Vector2 v1 = GetEllipsePoint(ellipseCenter, ell.MajorAxis, ell.MinorAxis, sa, ell.Rotation);
@@ -454,8 +440,8 @@ namespace SOLBENEX
 
                     // OpenGLの頂点として追加
                     GL.Vertex3((sx + ZDXFOFSTX) * 0.01f, (sy + ZDXFOFSTY) * 0.01f, (GA3MOZ + ZDXFOFSTZ) * 0.01f);
-                    // No extra closing pair is emitted; the last segment ends at 360 degrees,
-                    // which is the same angle as the start at 0.
+                    // No extra closing pair is emitted; for a full ellipse the last segment ends
+                    // at 360 degrees, which is the same angle as the start at 0.
                     GL.Vertex3((ex + ZDXFOFSTX) * 0.01f, (ey + ZDXFOFSTY) * 0.01f, (ey4MOZ + ZDXFOFSTZ) * 0.01f);
                 }
             }

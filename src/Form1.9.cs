@@ -203,7 +203,6 @@ namespace SOLBENEX
             // プリミティブ(ポリライン)
             foreach (var polyline in dxfDoc.Entities.Polylines2D)
             {
-                float startX = 0, startY = 0;
                 // isClosed decides whether the segment from the last vertex back to the first one
                 // is drawn.
                 bool isClosed = true;
@@ -221,15 +220,6 @@ namespace SOLBENEX
                     ex = Math.Abs((float)vertex2.Position.X) <= 0.000001f ? 0 : (float)vertex2.Position.X;
                     ey = Math.Abs((float)vertex2.Position.Y) <= 0.000001f ? 0 : (float)vertex2.Position.Y;
 
-                    // 最初の点を保持
-                    if (!isClosed && vIdx == 0)
-                    {
-                        // For open polylines the first vertex is kept so that the wrap-around
-                        // segment can be recognised by its end point.
-                        startX = sx;
-                        startY = sy;
-                    }
-
                     // 直線を追加
                     if (vertex1.Bulge == 0)
                     {
@@ -240,10 +230,9 @@ namespace SOLBENEX
                         }
                         else // 開いたポリラインでは始点へ戻る線を描かない
                         {
-                            // A straight segment is skipped when it ends exactly on the first
-                            // vertex; this drops the wrap-around segment, and also any other
-                            // straight segment that returns to the start point.
-                            if (ex != startX || ey != startY)
+                            // Only the wrap-around segment is skipped; a segment of its own
+                            // that returns to the start point is drawn.
+                            if (vIdx < polyline.Vertexes.Count - 1)
                             {
                                 GL.Vertex3((sz + sasZ) * 0.01f, (sx + sasX) * 0.01f, (sy + asiY) * 0.01f);
                                 GL.Vertex3((ez + sasZ) * 0.01f, (ex + sasX) * 0.01f, (ey + asiY) * 0.01f);
@@ -254,6 +243,9 @@ namespace SOLBENEX
                         // vertex2.
                         continue;
                     }
+                    // 開いたポリラインでは始点へ戻る円弧も描かない
+                    if (!isClosed && vIdx == polyline.Vertexes.Count - 1)
+                        continue;
 
                     // 円弧を追加
                     #region 円弧を追加
@@ -281,8 +273,9 @@ namespace SOLBENEX
                         // distance sqrt(r² - (d/2)²) along the unit left normal (-(ey-sy),
                         // ex-sx)/d; in the half-circle example that distance is sqrt(25 - 25) = 0,
                         // so the center is the midpoint.
-                        double arcTmpCenterOffsetLinePointX = -(ey - sy) * ((Math.Sqrt((rad * rad) - (distance / 2 * (distance / 2))) / distance));
-                        double arcTmpCenterOffsetLinePointY = (ex - sx) * ((Math.Sqrt((rad * rad) - (distance / 2 * (distance / 2))) / distance));
+                        // That distance is held at 0 where r, rounded to float, falls just under d/2.
+                        double arcTmpCenterOffsetLinePointX = -(ey - sy) * ((Math.Sqrt(Math.Max(0, (rad * rad) - (distance / 2 * (distance / 2)))) / distance));
+                        double arcTmpCenterOffsetLinePointY = (ex - sx) * ((Math.Sqrt(Math.Max(0, (rad * rad) - (distance / 2 * (distance / 2)))) / distance));
 
                         // The bulge sign picks the side of the chord, and the side flips again
                         // when |bulge| > 1 because the arc then spans more than half a circle.
@@ -386,15 +379,16 @@ namespace SOLBENEX
                 // 楕円を描くための分割数
                 int div = int.Parse(Properties.Settings.Default.D_F1tELL);
 
-                // The ellipse is split into div equal steps over 360 degrees; int.Parse throws if
+                // The ellipse's arc is split into div equal steps; int.Parse throws if
                 // D_F1tELL is not an integer, and a div of 0 or less draws nothing.
                 for (int j = 0; j < div; j++)
                 {
                     // 開始角と終了角を求める
-                    afterAngle1 = (float)((j * 360.0) / div);
-                    // Example: div 36 gives 10-degree steps; step j covers j*10 to (j+1)*10
+                    afterAngle1 = (float)EllipseArcParameter(dxfEllipse, (double)j / div);
+                    // The div steps share the arc from StartAngle to EndAngle. Example: a full
+                    // ellipse with div 36 gives 10-degree steps; step j covers j*10 to (j+1)*10
                     // degrees, and the last step ends at 360, so the outline closes.
-                    afterAngle2 = (float)(((j + 1) * 360.0) / div);
+                    afterAngle2 = (float)EllipseArcParameter(dxfEllipse, (double)(j + 1) / div);
 
                     // 楕円上の点を計算
                     netDxf.Vector2 p1 = GetEllipsePoint(ellipseCenter, dxfEllipse.MajorAxis, dxfEllipse.MinorAxis, afterAngle1, dxfEllipse.Rotation);

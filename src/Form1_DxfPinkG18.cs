@@ -169,10 +169,8 @@ namespace SOLBENEX {
             }
 
             foreach (netDxf.Entities.Polyline2D r1 in lDXF.Entities.Polylines2D) {
-                // a1 and a2 remember the first vertex of an open polyline, and a3 is true for
-                // closed ones; together they decide whether the wrapped last-to-first segment is
-                // drawn.
-                float a1 = 0, a2 = 0;
+                // a3 is true for closed polylines; it decides whether the wrapped last-to-first
+                // segment is drawn.
                 bool a3 = true;
 
                 if (!r1.IsClosed) a3 = false;
@@ -190,13 +188,6 @@ namespace SOLBENEX {
                     x2 = (float)System.Math.Abs(r3.Position.X) <= 0.000001f ? 0f : (float)r3.Position.X;
                     y2 = (float)System.Math.Abs(r3.Position.Y) <= 0.000001f ? 0f : (float)r3.Position.Y;
 
-                    // Captured on the first pass only, before any segment is drawn, so the
-                    // straight-segment test below can compare against it.
-                    if (!a3 && a4 == 0) {
-                        a1 = x1;
-                        a2 = y1;
-                    }
-
                     // Bulge 0 means a straight segment; any other value makes the segment from
                     // this vertex to the next an arc, with the bulge read from the start vertex.
                     if (r2.Bulge == 0.0f) {
@@ -204,15 +195,15 @@ namespace SOLBENEX {
                             GL.Vertex3((y1 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x1 + d1tDxfX) * 0.01f);
                             GL.Vertex3((y2 + d1tDxfY) * 0.01f, (z2 + d1tDxfZ) * 0.01f, (x2 + d1tDxfX) * 0.01f);
                         } else {
-                            // For an open polyline, a straight segment that ends at the first
-                            // vertex's coordinates is not drawn, which removes the wrapped
-                            // last-to-first segment; the test covers straight segments only.
-                            if (x2 != a1 || y2 != a2) {
+                            // For an open polyline the wrapped last-to-first segment is not
+                            // drawn, straight or bulged; a segment of its own that ends at the
+                            // first vertex is.
+                            if (a4 < r1.Vertexes.Count - 1) {
                                 GL.Vertex3((y1 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x1 + d1tDxfX) * 0.01f);
                                 GL.Vertex3((y2 + d1tDxfY) * 0.01f, (z2 + d1tDxfZ) * 0.01f, (x2 + d1tDxfX) * 0.01f);
                             }
                         }
-                    } else {
+                    } else if (a3 || a4 < r1.Vertexes.Count - 1) {
                         // d1 is the bulge, d2 the chord length and d3 the sagitta, the arc's
                         // height above the chord midpoint; bulge is tan(θ/4) of the included angle
                         // θ, so sagitta = |bulge|·chord/2.
@@ -241,9 +232,10 @@ namespace SOLBENEX {
                         // the left-hand normal (-dy, dx)/chord, scaled by sqrt(R² - (chord/2)²),
                         // the distance from midpoint to centre. Example: bulge 1 on a chord of
                         // length 2 gives sagitta 1, radius 4/8 + 1/2 = 1 and offset 0, so the
-                        // centre is the midpoint of a half circle.
-                        var r2o = -(ey - cy) * (Math.Sqrt(x2 * x2 - d2 / 2.0 * (d2 / 2.0)) / d2);
-                        var r3o = (ex - cx) * (Math.Sqrt(x2 * x2 - d2 / 2.0 * (d2 / 2.0)) / d2);
+                        // centre is the midpoint of a half circle. The square root is held at 0
+                        // where the radius, rounded to float, falls just under half the chord.
+                        var r2o = -(ey - cy) * (Math.Sqrt(Math.Max(0, x2 * x2 - d2 / 2.0 * (d2 / 2.0))) / d2);
+                        var r3o = (ex - cx) * (Math.Sqrt(Math.Max(0, x2 * x2 - d2 / 2.0 * (d2 / 2.0))) / d2);
                         // f1 picks the side of the chord: positive bulges under 1 (arcs under
                         // 180°) keep the centre on the left, negative bulges move it right, and
                         // |bulge| > 1 (arcs over 180°) flips the side again.
@@ -327,10 +319,11 @@ namespace SOLBENEX {
                 int segments = int.Parse(Properties.Settings.Default.D_F1tELL);
                 for (int i = 0; i < segments; i++) {
                     // r5 and r6 are the angles of one chord's ends in degrees; together they
-                    // always cover 0° to 360°, so every ellipse is drawn as a closed loop.
-                    // GetEllipsePoint turns each angle, the axes and the rotation into a point.
-                    float r5 = (float)(i * 360.0 / segments);
-                    float r6 = (float)((i + 1) * 360.0 / segments);
+                    // cover the arc from StartAngle to EndAngle, 0° to 360° for a full ellipse,
+                    // which is drawn as a closed loop. GetEllipsePoint turns each angle, the axes
+                    // and the rotation into a point.
+                    float r5 = (float)EllipseArcParameter(r1, (double)i / segments);
+                    float r6 = (float)EllipseArcParameter(r1, (double)(i + 1) / segments);
                     netDxf.Vector2 startPoint = GetEllipsePoint(center, r1.MajorAxis, r1.MinorAxis, r5, r1.Rotation);
                     netDxf.Vector2 endPoint = GetEllipsePoint(center, r1.MajorAxis, r1.MinorAxis, r6, r1.Rotation);
 

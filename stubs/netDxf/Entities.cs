@@ -1,5 +1,6 @@
 // Stand-in replacement for the netDxf library, written for this project from the calls src/ makes
 // on it (not taken from the library). This file: the drawing entities, the layer and the versions.
+using System;
 using System.Collections.Generic;
 using netDxf.Tables;
 
@@ -97,21 +98,33 @@ namespace netDxf.Entities
     }
 
     // MajorAxis and MinorAxis are full axis lengths; Rotation is the major axis direction in
-    // degrees, counterclockwise from +X.
+    // degrees, counterclockwise from +X. An elliptical arc runs counterclockwise from StartAngle
+    // to EndAngle: the directions of its end points seen from the centre, in degrees from the
+    // major axis (not the file's curve parameters); both are 0 for a full ellipse.
     public class Ellipse : EntityObject
     {
-        internal Ellipse(Vector3 center, double majorAxis, double minorAxis, double rotation)
+        internal Ellipse(Vector3 center, double majorAxis, double minorAxis, double rotation, double startParameter, double endParameter)
         {
             Center = center;
             MajorAxis = majorAxis;
             MinorAxis = minorAxis;
             Rotation = rotation;
+            if (Math.Abs(Math.Sin((endParameter - startParameter) / 2)) > 1e-9)
+            {
+                StartAngle = Angle(startParameter);
+                EndAngle = Angle(endParameter);
+            }
         }
 
         public Vector3 Center { get; }
         public double MajorAxis { get; }
         public double MinorAxis { get; }
         public double Rotation { get; }
+        public double StartAngle { get; }
+        public double EndAngle { get; }
+
+        double Angle(double parameter) =>
+            Arc.Degrees(Math.Atan2(MinorAxis * Math.Sin(parameter), MajorAxis * Math.Cos(parameter)) * 180 / Math.PI);
     }
 
     public class Polyline2DVertex
