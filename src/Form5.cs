@@ -42,10 +42,9 @@ namespace SOLBENEX
                     try
                     {
                         TextBox sndr = sender as TextBox;
-                        // The parse only tests the would-be text; the value is discarded. Typing
-                        // at the end is assumed, so a digit inserted mid-text is checked as if
-                        // appended.
-                        int g = int.Parse(sndr.Text + e.KeyChar.ToString());
+                        // The parse only tests the would-be text, with the digit put in place of
+                        // the selection at the caret; the value is discarded.
+                        int g = int.Parse(sndr.Text.Remove(sndr.SelectionStart, sndr.SelectionLength).Insert(sndr.SelectionStart, e.KeyChar.ToString()));
                     }
                     catch
                     {
@@ -70,7 +69,8 @@ namespace SOLBENEX
             F5checkBoxSlash.Checked = Properties.Settings.Default.D_F5checkBoxSlash;
             F5checkBoxG51.Checked = Properties.Settings.Default.D_F5checkBoxG51;
             F5checkBoxFirstZ.Checked = Properties.Settings.Default.D_F5checkBoxFirstZ;
-            // G336 and checkBox2 are not loaded here, so they start from their designer state.
+            F5checkBoxG336.Checked = Properties.Settings.Default.D_G336Check;
+            // checkBox2 is not loaded here, so it starts from its designer state.
             F5checkBoxAllAnalysis.Checked = Properties.Settings.Default.D_AllAnalysis;
 
             F5checkBoxOSP.Checked = Properties.Settings.Default.D_OSP;
@@ -94,9 +94,8 @@ namespace SOLBENEX
         private void SETEI_Save()
         {
             // Clamps the loop limit to 10..20000 before saving, e.g. "5" becomes "10" and "25000"
-            // becomes "20000". An empty box makes int.Parse throw here, so nothing below runs and
-            // no setting is saved.
-            if (int.Parse(F5_TB_LoopMax.Text) < 10) F5_TB_LoopMax.Text = "10"; else if (int.Parse(F5_TB_LoopMax.Text) >= 20000) F5_TB_LoopMax.Text = "20000";
+            // becomes "20000". An empty box or one that is not a number also becomes "10".
+            if (!int.TryParse(F5_TB_LoopMax.Text, out int loopMax) || loopMax < 10) F5_TB_LoopMax.Text = "10"; else if (loopMax >= 20000) F5_TB_LoopMax.Text = "20000";
             
           
             Properties.Settings.Default.D_F5_TB_LoopMax = F5_TB_LoopMax.Text;
