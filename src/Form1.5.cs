@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Data.SqlTypes;
@@ -32,8 +33,10 @@ namespace SOLBENEX
         private void SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Runs on the serial port's worker thread (under Mono, from the UI timer that
-            // LoadSerialPorts starts), so every control update below goes through Invoke; any
-            // exception is shown in a message box instead of escaping the event.
+            // LoadSerialPorts starts), so every control update below goes through BeginInvoke,
+            // which does not wait: Close on the UI thread waits for this event to end, so a wait
+            // for the UI thread here would hang both; any exception is shown in a message box
+            // instead of escaping the event.
             try
             {
                 string rawData = serialPort.ReadExisting(); // 受信データを読み込み
@@ -58,11 +61,12 @@ namespace SOLBENEX
                         // following line.
                         receivedDataBuffer.Remove(0, completePosition + 2); //バッファから行を削除
 
-                        this.Invoke(new Action(() =>
+                        string shown = completeDataPP + completeDataP + completeData;
+                        this.BeginInvoke(new Action(() =>
                         {
                             // The box shows the two previous responses followed by the current
                             // one, giving a short rolling history.
-                            textBoxGrblRe.Text = completeDataPP + completeDataP + completeData;
+                            textBoxGrblRe.Text = shown;
                         }));
 
                         // Called on the receive thread for each line, in arrival order.
@@ -80,9 +84,10 @@ namespace SOLBENEX
                         completeData = receivedDataBuffer.ToString();
                         receivedDataBuffer.Clear ();
                         //boxにcompletadataを出力
-                        this.Invoke(new Action(() =>
+                        string shown = completeDataPP+completeDataP+completeData;
+                        this.BeginInvoke(new Action(() =>
                         {
-                            textBoxGrblRe.Text = completeDataPP+completeDataP+completeData;
+                            textBoxGrblRe.Text = shown;
                         }));
                     }
 
@@ -115,15 +120,15 @@ namespace SOLBENEX
                                     // last stored position unchanged.
                                     if (coordinates.Length >= 3) // MPos: X,Y,Z → 最低3つ
                                     {
-                                        // Parsed with the current culture's number format.
-                                        fGrblMachineX = float.Parse(coordinates[0]); // X座標
-                                        fGrblMachineY = float.Parse(coordinates[1]); // Y座標
+                                        // GRBL writes its numbers with a '.', whatever the culture.
+                                        fGrblMachineX = float.Parse(coordinates[0], CultureInfo.InvariantCulture); // X座標
+                                        fGrblMachineY = float.Parse(coordinates[1], CultureInfo.InvariantCulture); // Y座標
 
                                         //ここに初読み込みのとき?を押させる。
                                         if(FormFirstCheck)
                                         {
-                                            fGrblOffsetX = float.Parse(coordinates[0]);
-                                            fGrblOffsetY = float.Parse(coordinates[1]);
+                                            fGrblOffsetX = float.Parse(coordinates[0], CultureInfo.InvariantCulture);
+                                            fGrblOffsetY = float.Parse(coordinates[1], CultureInfo.InvariantCulture);
                                             
                                             // Requests a fresh status right after the offset is
                                             // captured.
@@ -134,7 +139,7 @@ namespace SOLBENEX
                                         }
 
                                         //該当のboxにMPosのテキスト表示
-                                        this.Invoke(new Action(() =>
+                                        this.BeginInvoke(new Action(() =>
                                         {
                                             // With an origin set, the display shows machine
                                             // position minus offset; without one, the raw machine
@@ -181,7 +186,7 @@ namespace SOLBENEX
                             // Setting -1 makes the capture happen once, so later status reports do
                             // not overwrite the corner.
                             iGrbl = -1;
-                            this.Invoke(new Action(() =>
+                            this.BeginInvoke(new Action(() =>
                             {
                                 //ボード座標をboxに出力
                                 labeGrblU.Text = $"{fULX:F2},{fULY:F2} / {fURX:F2},{fURY:F2}";
@@ -201,11 +206,11 @@ namespace SOLBENEX
                                     string[] coordinates = mPosPart.Split(','); // X,Y,Zを分割
                                     if (coordinates.Length >= 3) // WPos: X,Y,Z → 最低3つ
                                     {
-                                        fGrblMachineX = float.Parse(coordinates[0]); // X座標
-                                        fGrblMachineY = float.Parse(coordinates[1]); // Y座標
+                                        fGrblMachineX = float.Parse(coordinates[0], CultureInfo.InvariantCulture); // X座標
+                                        fGrblMachineY = float.Parse(coordinates[1], CultureInfo.InvariantCulture); // Y座標
 
                                         //該当のboxにWPosのテキスト表示
-                                        this.Invoke(new Action(() =>
+                                        this.BeginInvoke(new Action(() =>
                                         {
                                             if (G92checkON)
                                             {
@@ -244,7 +249,7 @@ namespace SOLBENEX
                             }
                             if (iGrbl > 0) ScaleCheck();
                             iGrbl = -1;
-                            this.Invoke(new Action(() =>
+                            this.BeginInvoke(new Action(() =>
                             {
                                 //ボード座標をboxに出力
                                 labeGrblU.Text = $"{fULX:F2},{fULY:F2} / {fURX:F2},{fURY:F2}";
@@ -262,7 +267,7 @@ namespace SOLBENEX
             }
             catch (Exception ex)
             {
-                this.Invoke(new Action(() =>
+                this.BeginInvoke(new Action(() =>
                 {
                     MessageBox.Show($"受信エラー: {ex.Message}", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }));
@@ -277,10 +282,10 @@ namespace SOLBENEX
         private void SetStopButtonVisible(bool visible)
         {
             // This can be called from the receive thread during streaming, so the change is
-            // marshalled to the UI thread when needed.
+            // posted to the UI thread when needed, without waiting for it.
             if (StopButton.InvokeRequired)
             {
-                StopButton.Invoke(new Action(() => StopButton.Visible = visible));
+                StopButton.BeginInvoke(new Action(() => StopButton.Visible = visible));
             }
             else
             {
@@ -294,8 +299,9 @@ namespace SOLBENEX
         private void ProcessGrblResponse(string response)
         {
 
-            // Any response containing "ok" advances the stream by one command; responses with
-            // "error" do not advance it.
+            // Any response containing "ok" advances the stream by one command; a response with
+            // "error" ends it: the rest of the queue is dropped, the laser is turned off and the
+            // error is shown, and the "ok" to that M5 ends the stream as the last line's would.
             if (response.Contains("ok"))
             {
                 // 応答が "ok" なら次のコマンドを送信
@@ -304,8 +310,11 @@ namespace SOLBENEX
             else if (response.Contains("error"))
             {
                 // エラー応答
-                this.Invoke(new Action(() =>
+                lock (lockObject) commandQueue.Clear();
+                this.BeginInvoke(new Action(() =>
                 {
+                    GrblTextSend("M5");
+                    MessageBox.Show($"Grblがエラーを返したため送信を中止しました。\r\n{response}", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }));
             }
         }
@@ -335,11 +344,12 @@ namespace SOLBENEX
                 }
                 else
                 {
-                    SendButtonON = false;
                     isSending = false;
                     SetStopButtonVisible(false);
-                    this.Invoke(new Action(() =>
+                    this.BeginInvoke(new Action(() =>
                     {
+                        // Cleared with the buttons, so the stream ends when they are back.
+                        SendButtonON = false;
                         buttonSG.Enabled = true;
                         buttonQ.Enabled = true;
                     }));
@@ -1069,7 +1079,7 @@ namespace SOLBENEX
             {
                 // Called from the receive thread, so it re-enters itself on the UI thread before
                 // touching controls.
-                this.Invoke(new Action(ScaleCheck));
+                this.BeginInvoke(new Action(ScaleCheck));
                 return;
             }
 

@@ -2,7 +2,8 @@
 # GRBL stand-in: a plain stand-in for a GRBL 1.1 laser controller, so LGrbl can be run and tested without
 # the device. It opens a pseudo-terminal, links it as a serial device name that Mono lists (default
 # /dev/ttyUSB-grbl; making it needs root; the link is removed at exit) and answers what it is sent:
-# "ok" for every line; "?" (acted on at once, wherever it stands) with <Idle|MPos:x,y,z|FS:0,0> at the
+# "ok" for every line, but "error:1" for one with a character where a word's letter is expected (as in
+# "X1,Y2"); "?" (acted on at once, wherever it stands) with <Idle|MPos:x,y,z|FS:0,0> at the
 # position the moves so far reached (G0/G1/G2/G3 X Y Z in G90 or G91, G92 setting the origin of later
 # G90 moves; moves end at once); $G with the modal state in brackets; $X with the unlock message.
 # Replies end in "\r\n". It prints what it receives (<<), sends (>>) and when the port is closed (--).
@@ -39,6 +40,9 @@ def run(line):
         send('[GC:%s G54 G17 G21 %s G94 %s M9 T0 F%g S%g]' % (motion, distance, spindle, feed, speed))
     elif code == '$X':
         send('[MSG:Caution: Unlocked]')
+    elif not code.startswith('$') and not re.fullmatch(r'([A-Z][-+]?[\d.]*)*', code):
+        send('error:1')
+        return
     elif not code.startswith('$'):
         axes, g92 = {}, False
         for letter, number in re.findall(r'([A-Z])([-+]?[\d.]+)', code):
