@@ -65,6 +65,7 @@ namespace SOLBENEX
                             // in it as plain text and shown in the editor unchanged.
                             StreamReader sr = new StreamReader(sDXFfileName, System.Text.Encoding.GetEncoding(932));
                             textBox1.Text = sr.ReadToEnd();
+                            sr.Close();
                             return;
                         }
                     }
@@ -141,12 +142,12 @@ namespace SOLBENEX
 
             // In origin mode, the first circle whose layer name contains the configured origin
             // name sets the origin. Its centre is negated so that this centre maps to (0,0), and
-            // values within 1e-6 of zero snap to exactly 0. All other circles are added here as
-            // cut geometry. A circle met before the origin circle uses the offset in effect at
-            // that point, which is still zero.
+            // values within 1e-6 of zero snap to exactly 0. The circles on the origin layer are
+            // taken first, so every other circle is added here as cut geometry with the origin's
+            // offset.
             if (checkBox2.Checked)
             {
-                foreach (Circle tCir in dxf.Entities.Circles)
+                foreach (Circle tCir in dxf.Entities.Circles.OrderBy(c => !c.Layer.Name.Contains(Properties.Settings.Default.D_tOriginName)))
                 {
                     if(tCir.Layer.Name.Contains(Properties.Settings.Default.D_tOriginName) && !centerA)
                     {
@@ -161,7 +162,7 @@ namespace SOLBENEX
                         centerA = true;
 
                     }
-                    else
+                    else if (centerA)
                     {
                         // Tiny values within 1e-6 of zero are snapped to exactly 0. Later
                         // exact-equality tests on end points then treat -0.0000003 and 0 as the
@@ -336,9 +337,10 @@ namespace SOLBENEX
                         double my = (y0 + ya) / 2.0;
                         // (cx, cy) points from the chord midpoint towards the centre. It is the
                         // chord's normal scaled to sqrt(r² - (c/2)²). In the semicircle example
-                        // that distance is 0, so the centre is the midpoint.
-                        double cx = -(ya - y0) * (Math.Sqrt(l * l - i3 / 2.0 * (i3 / 2.0)) / i3);
-                        double cy = (xa - x0) * (Math.Sqrt(l * l - i3 / 2.0 * (i3 / 2.0)) / i3);
+                        // that distance is 0, so the centre is the midpoint. The radius rounded to
+                        // float can fall just below half the chord, so the square is kept from 0 up.
+                        double cx = -(ya - y0) * (Math.Sqrt(Math.Max(0, l * l - i3 / 2.0 * (i3 / 2.0))) / i3);
+                        double cy = (xa - x0) * (Math.Sqrt(Math.Max(0, l * l - i3 / 2.0 * (i3 / 2.0))) / i3);
                         double rk;
                         // The sign of the bulge picks the side of the chord the centre lies on.
                         // Bulges over 1 are arcs longer than 180°, whose centre lies on the
@@ -557,9 +559,10 @@ namespace SOLBENEX
                             else if (Math.Abs(de.ex - r) <= x_cs && Math.Abs(de.ey - s) <= x_cs)
                             {
                                 r = de.sx; s = de.sy;
-                                if (de.lac == 3)
+                                // A reversed arc turns the other way: type 3 becomes 2 and 2 becomes 3.
+                                if (de.lac > 1)
                                 {
-                                    de.lac = 2;
+                                    de.lac = 5 - de.lac;
                                     t = de.ea; de.ea = de.sa; de.sa = t;
                                 }
 
@@ -621,9 +624,10 @@ namespace SOLBENEX
                             else if (Math.Abs(de.ex - r) <= x_cs && Math.Abs(de.ey - s) <= x_cs)
                             {
                                 r = de.sx; s = de.sy;
-                                if (de.lac == 3)
+                                // A reversed arc turns the other way: type 3 becomes 2 and 2 becomes 3.
+                                if (de.lac > 1)
                                 {
-                                    de.lac = 2;
+                                    de.lac = 5 - de.lac;
                                     t = de.ea; de.ea = de.sa; de.sa = t;
                                 }
 
@@ -998,7 +1002,7 @@ namespace SOLBENEX
                                 if (taiz2)
                                 {
                                     if (oji == 0) z += string.Format("G01X{0:0.0##}", tP1.X) + string.Format("Y{0:0.0##}", tP1.Y) + "\r\n";
-                                    else z += string.Format("G0") + DXFdataList3[i2].lac.ToString()
+                                    else z += string.Format("G0") + oji.ToString()
                                               + string.Format("X{0:0.0##}", tP1.X) + string.Format("Y{0:0.0##}", tP1.Y)
                                               + ((float)(tP3.X - DXFdataList3[i2].ex) != 0.0f ? string.Format("I{0:0.0##}", (float)(tP3.X - DXFdataList3[i2].ex)) : "")
                                               + ((float)(tP3.Y - DXFdataList3[i2].ey) != 0.0f ? string.Format("J{0:0.0##}", (float)(tP3.Y - DXFdataList3[i2].ey)) : "") + "\r\n";
@@ -1019,7 +1023,7 @@ namespace SOLBENEX
                                     if (taiz2)
                                     {
                                         if (oji == 0) z += string.Format("G01X{0:0.0##}", tP1.X) + string.Format("Y{0:0.0##}", tP1.Y) + "\r\n";
-                                        else z += string.Format("G0") + DXFdataList4[DXFdataList4.Count - 1].lac.ToString()
+                                        else z += string.Format("G0") + oji.ToString()
                                                   + string.Format("X{0:0.0##}", tP1.X) + string.Format("Y{0:0.0##}", tP1.Y)
                                                   + ((float)(tP3.X - DXFdataList3[i2].ex) != 0.0f ? string.Format("I{0:0.0##}", (float)(tP3.X - DXFdataList3[i2].ex)) : "")
                                                   + ((float)(tP3.Y - DXFdataList3[i2].ey) != 0.0f ? string.Format("J{0:0.0##}", (float)(tP3.Y - DXFdataList3[i2].ey)) : "") + "\r\n";
@@ -1110,9 +1114,9 @@ namespace SOLBENEX
                                 dt = DXFdataList[num2];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                 }
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
@@ -1144,9 +1148,9 @@ namespace SOLBENEX
                                 r = dt.sx;
                                 s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                 }
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
@@ -1216,9 +1220,9 @@ namespace SOLBENEX
                                 dt = DXFdataList_c[num2];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                 }
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
@@ -1247,9 +1251,9 @@ namespace SOLBENEX
                                 r = dt.sx;
                                 s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                 }
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
@@ -1314,9 +1318,9 @@ namespace SOLBENEX
                                 dt = DXFdataList[num2];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                 }
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
@@ -1345,9 +1349,9 @@ namespace SOLBENEX
                                 r = dt.sx;
                                 s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                 }
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
@@ -1631,8 +1635,6 @@ namespace SOLBENEX
                                         jn = false;
                                         tP0.X = DXFdataList3[i2].sx; tP0.Y = DXFdataList3[i2].sy;
                                     }
-                                    if (cs2 > 0) z += string.Format("G04P{0:0.#}", cs2) + "\r\n";
-                                    z += "G01S" + pmax_ON.ToString() + "M3\r\n";
                                     if (DXFdataList3[i2].lac <= 1)
                                     {
                                         z += "G0" + DXFdataList3[i2].lac.ToString() + "X" + string.Format("{0:0.0##}", DXFdataList3[i2].ex) + "Y" + string.Format("{0:0.0##}", DXFdataList3[i2].ey);
@@ -1644,7 +1646,11 @@ namespace SOLBENEX
                                              + ((float)(DXFdataList3[i2].cy - DXFdataList3[i2].sy) != 0.0f ? "J" + string.Format("{0:0.0##}", (float)(DXFdataList3[i2].cy - DXFdataList3[i2].sy)) : "");
                                     }
 
-                                    z += string.Format("F{0}", pmax_OL);
+                                    // The first entry is the rapid to the path start, so the dwell and
+                                    // laser on follow it there.
+                                    z += string.Format("F{0}", pmax_OL) + "\r\n";
+                                    if (cs2 > 0) z += string.Format("G04P{0:0.#}", cs2) + "\r\n";
+                                    z += "G01S" + pmax_ON.ToString() + "M3";
                                 }
 
                                 z += "\r\n";
@@ -1717,9 +1723,9 @@ namespace SOLBENEX
                                 dt = DXFdataList[num2];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                     // A reversed arc swaps its start and end angles as well as its
                                     // points, so the stored angles keep matching its direction.
                                     swapAngle = dt.ea; dt.ea = dt.sa; dt.sa = swapAngle;
@@ -1746,9 +1752,9 @@ namespace SOLBENEX
                             {
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                     swapAngle = dt.ea; dt.ea = dt.sa; dt.sa = swapAngle;
                                 }
 
@@ -1816,9 +1822,9 @@ namespace SOLBENEX
                                 dt = DXFdataList_c[num2];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                     swapAngle = dt.ea; dt.ea = dt.sa; dt.sa = swapAngle;
                                 }
 
@@ -1848,9 +1854,9 @@ namespace SOLBENEX
                                 r = dt.sx;
                                 s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                     swapAngle = dt.ea; dt.ea = dt.sa; dt.sa = swapAngle;
                                 }
 
@@ -1915,9 +1921,9 @@ namespace SOLBENEX
                                 dt = DXFdataList[num2];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                     swapAngle = dt.ea; dt.ea = dt.sa; dt.sa = swapAngle;
                                 }
 
@@ -1947,9 +1953,9 @@ namespace SOLBENEX
                                 r = dt.sx;
                                 s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
-                                else if (dt.lac == 3)
+                                else if (dt.lac > 1)
                                 {
-                                    dt.lac = 2;
+                                    dt.lac = 5 - dt.lac;
                                     swapAngle = dt.ea; dt.ea = dt.sa; dt.sa = swapAngle;
                                 }
 

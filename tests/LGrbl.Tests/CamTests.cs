@@ -57,6 +57,26 @@ namespace LGrbl.Tests
             return nc;
         }
 
+        // Runs the action and returns the text of the MessageBox it shows, read and closed from a timer that ticks
+        // inside the box's modal loop.
+        static string Dismissing(Action action)
+        {
+            string shown = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    shown = Ui.Get<string>(box, "msgbox_text");
+                    box.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
+        }
+
         [Fact]
         public void ConvertsDrawingsToLaserGCode()
         {
@@ -68,7 +88,7 @@ namespace LGrbl.Tests
                 // Outside by 0.5 with the convex corners chamfered 0.207 from the sharp corner; the start corner stays sharp.
                 Assert.Contains("G00X9.5Y9.5\r\nG01S50M3\r\nG01X50.207F600\r\nG01X50.5Y9.793\r\nG01Y30.207\r\nG01X50.207Y30.5\r\n"
                     + "G01X9.793\r\nG01X9.5Y30.207\r\nG01Y9.5\r\n", Convert(f, rect, "close", true, "-0.5"));
-                Assert.Contains("M5\r\nG01S50M3\r\nG00X10.0Y10.5F600\r\nG01X49.5\r\nG01Y29.5\r\nG01X10.5\r\nG01Y10.0\r\n",
+                Assert.Contains("M5\r\nG00X10.0Y10.5F600\r\nG01S50M3\r\nG01X49.5\r\nG01Y29.5\r\nG01X10.5\r\nG01Y10.0\r\n",
                     Convert(f, rect, "open"));
 
                 // A circle, an arc (taken from its end nearer the circle), a quadratic spline sampled at half its
@@ -88,7 +108,7 @@ namespace LGrbl.Tests
         [Fact]
         public void OpenOffsetCutsACircleOnce()
         {
-            WithForm(f => Assert.Equal("G90F100\r\nG92X0Y0\r\n(PASS-1)\r\nM5\r\nG01S50M3\r\nG00X9.5Y30.0F600\r\n"
+            WithForm(f => Assert.Equal("G90F100\r\nG92X0Y0\r\n(PASS-1)\r\nM5\r\nG00X9.5Y30.0F600\r\nG01S50M3\r\n"
                 + "G03X10.5Y30.0I0.5\r\nG03X9.5Y30.0I-0.5\r\n\r\nM05\r\nG00X0Y0\r\nM30\r\n",
                 Convert(f, Dxf("AC1015", "0 CIRCLE 10 10 20 30 40 1"), "open")));
         }
@@ -99,24 +119,62 @@ namespace LGrbl.Tests
             WithForm(f =>
             {
                 f.sDXFfileName = Dxf("AC1015", Rect);
-                string before = f.textBox1.Text, shown = null;
+                string before = f.textBox1.Text;
                 f.F1tOfset.Text = "0.5/2";
                 Assert.Equal(Color.OrangeRed, f.F1tOfset.BackColor);
-                // The refusal's MessageBox is read and closed from a timer that ticks inside its modal loop.
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        shown = Ui.Get<string>(box, "msgbox_text");
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                Ui.Call(f, "button1_Click", null, EventArgs.Empty);
-                timer.Stop();
-                Assert.Equal("入力設定が不完全です。", shown);
+                Assert.Equal("入力設定が不完全です。", Dismissing(() => Ui.Call(f, "button1_Click", null, EventArgs.Empty)));
                 Assert.Equal(before, f.textBox1.Text);
+            });
+        }
+
+        [Fact]
+        public void OriginModeShiftsAndCutsEachCircleOnce()
+        {
+            WithForm(f =>
+            {
+                Ui.Get<TextBox>(f, "tOriginName").Text = "ORG";
+                Ui.Get<CheckBox>(f, "checkBox2").Checked = true;
+                // The origin circle at (5,5) moves the circles before and after it by (-5,-5).
+                string nc = Convert(f, Dxf("AC1015", "0 CIRCLE 8 0 10 10 20 10 40 1 0 CIRCLE 8 ORG 10 5 20 5 40 1 "
+                    + "0 CIRCLE 8 0 10 20 20 20 40 1"), "none");
+                Assert.Contains("G00X4.0Y5.0\r\nG01S50M3\r\nG03X6.0Y5.0I1.0F600\r\nG03X4.0Y5.0I-1.0F600\r\n", nc);
+                Assert.Contains("G00X14.0Y15.0\r\nG01S50M3\r\nG03X16.0Y15.0I1.0F600\r\nG03X14.0Y15.0I-1.0F600\r\n", nc);
+                Assert.Equal(4, nc.Split(new[] { "G03" }, StringSplitOptions.None).Length - 1);
+                // Without an origin circle the drawing stays where it is, and its circle is cut once.
+                Assert.Equal("原点レイヤ名： ORG の円がありませんでした。",
+                    Dismissing(() => nc = Convert(f, Dxf("AC1015", "0 CIRCLE 8 0 10 10 20 10 40 1"), "none")));
+                Assert.Equal("M5\r\nG00X9.0Y10.0\r\nG01S50M3\r\nG03X11.0Y10.0I1.0F600\r\nG03X9.0Y10.0I-1.0F600\r\n\r\n",
+                    nc.Substring("G90F100\r\nG92X0Y0\r\n(PASS-1)\r\n".Length, nc.Length - "G90F100\r\nG92X0Y0\r\n(PASS-1)\r\nM05\r\nG00X0Y0\r\nM30\r\n".Length));
+            });
+        }
+
+        [Fact]
+        public void PolylineArcsKeepTheirCentreAndTurn()
+        {
+            WithForm(f =>
+            {
+                // A clockwise half circle from (20,0) under its chord to (10,0), cut from its end nearer the origin.
+                const string arc = "0 LWPOLYLINE 90 2 70 0 10 20 20 0 42 -1 10 10 20 0";
+                Assert.Contains("G00X10.0\r\nG01S50M3\r\nG03X20.0Y0.0I5.0F600\r\n", Convert(f, Dxf("AC1015", arc), "none"));
+                // A half circle from (0,0) to (1,1), whose radius √2/2 rounds to a float below half the chord.
+                Assert.Contains("G03X1.0Y1.0I0.5J0.5F600\r\n", Convert(f, Dxf("AC1015", "0 LWPOLYLINE 90 2 70 0 10 0 20 0 42 1 10 1 20 1"), "none"));
+                // Closed by a line drawn from (20,0) to (10,0), the half disc is offset inside, to a radius of 4.5.
+                Assert.Contains("G00X19.472Y-0.5\r\nG01S50M3\r\nG01X10.528F600\r\nG03X19.472Y-0.5I4.472J0.5\r\n",
+                    Convert(f, Dxf("AC1015", "0 LINE 10 20 20 0 11 10 21 0 " + arc), "close"));
+            });
+        }
+
+        [Fact]
+        public void ClosedOffsetRecutsEachLoopsFirstArcAsAnArc()
+        {
+            WithForm(f =>
+            {
+                // A rectangle and two D shapes, each an arc closed by a polyline line: the loops after the first are
+                // entered at the end of their first element, the arc, and end by cutting that arc again.
+                string nc = Convert(f, Dxf("AC1015", Rect + " 0 ARC 10 20 20 20 40 3 50 0 51 180 0 ARC 10 30 20 20 40 3 50 0 51 180 "
+                    + "0 LWPOLYLINE 90 2 70 0 10 17 20 20 10 23 20 20 0 LWPOLYLINE 90 2 70 0 10 27 20 20 10 33 20 20"), "close");
+                Assert.Contains("M5\r\nG00X17.551Y20.5\r\nG01S50M3\r\n\r\nG01X22.449\r\nG03X17.551Y20.5I-2.449J-0.5\r\n", nc);
+                Assert.Contains("M5\r\nG00X27.551\r\nG01S50M3\r\n\r\nG01X32.449\r\nG03X27.551Y20.5I-2.449J-0.5\r\n", nc);
             });
         }
 
