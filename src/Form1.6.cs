@@ -266,8 +266,9 @@ namespace SOLBENEX
 
             // A closed polyline takes the branch where isFirst is true and emits every segment,
             // including the one from the last vertex back to the first. An open polyline records
-            // its first vertex instead. Any straight segment ending on that vertex is skipped,
-            // which drops the wrap-around segment that the modulo index below always produces.
+            // its first vertex instead, and the straight wrap-around segment that the modulo index
+            // below produces from its last vertex back to that vertex is skipped. An earlier edge
+            // ending on the first vertex, as a last vertex repeating the first gives, is kept.
             foreach (Polyline2D poly in dxf.Entities.Polylines2D)
             {
                 float firstX = 0.0f, firstY = 0.0f;
@@ -313,7 +314,7 @@ namespace SOLBENEX
                         {
                             if (x0 != xa || y0 != ya)
                             {
-                                if (xa != firstX || ya != firstY)
+                                if (i2 < poly.Vertexes.Count - 1 || xa != firstX || ya != firstY)
                                 {
                                     DXFdata dt = new DXFdata(0, x0 + cenx_hosei, y0 + ceny_hosei, xa + cenx_hosei, ya + ceny_hosei, 0, 0, 0, 0, 0);
                                     DXFdataList.Add(dt);

@@ -149,13 +149,16 @@ namespace LGrbl.Tests
         }
 
         [Fact]
-        public void PolylineArcsKeepTheirCentreAndTurn()
+        public void ConvertsPolylineEdgesAndArcs()
         {
             WithForm(f =>
             {
                 // A clockwise half circle from (20,0) under its chord to (10,0), cut from its end nearer the origin.
                 const string arc = "0 LWPOLYLINE 90 2 70 0 10 20 20 0 42 -1 10 10 20 0";
                 Assert.Contains("G00X10.0\r\nG01S50M3\r\nG03X20.0Y0.0I5.0F600\r\n", Convert(f, Dxf("AC1015", arc), "none"));
+                // An open polyline whose last vertex repeats its first keeps its last edge.
+                Assert.Contains("G01X10.0F600\r\nG01Y10.0F600\r\nG01X0.0Y0.0F600\r\n",
+                    Convert(f, Dxf("AC1015", "0 LWPOLYLINE 90 4 70 0 10 0 20 0 10 10 20 0 10 10 20 10 10 0 20 0"), "none"));
                 // A half circle from (0,0) to (1,1), whose radius √2/2 rounds to a float below half the chord.
                 Assert.Contains("G03X1.0Y1.0I0.5J0.5F600\r\n", Convert(f, Dxf("AC1015", "0 LWPOLYLINE 90 2 70 0 10 0 20 0 42 1 10 1 20 1"), "none"));
                 // Closed by a line drawn from (20,0) to (10,0), the half disc is offset inside, to a radius of 4.5.
