@@ -372,9 +372,9 @@ namespace SOLBENEX
             }
 
 
-            // Ellipses are approximated by D_F1tELL straight chords spread evenly over 360°. With
-            // 36 chords, each spans 10°. Only full ellipses are produced, and a setting of 0 adds
-            // nothing.
+            // Ellipses are approximated by D_F1tELL straight chords spread evenly over the arc from
+            // StartAngle to EndAngle, 360° for a full ellipse. With 36 chords, each spans 10° of a
+            // full ellipse, and a setting of 0 adds nothing.
             foreach (Ellipse ellipse in dxf.Entities.Ellipses)
             {
                 netDxf.Vector2 center = new netDxf.Vector2(ellipse.Center.X, ellipse.Center.Y);
@@ -384,8 +384,8 @@ namespace SOLBENEX
 
                 for (int i2 = 0; i2 < numSegments; i2++)
                 {
-                    m = (float)(i2 * 360.0 / numSegments);
-                    n = (float)((i2 + 1) * 360.0 / numSegments);
+                    m = (float)EllipseArcParameter(ellipse, (double)i2 / numSegments);
+                    n = (float)EllipseArcParameter(ellipse, (double)(i2 + 1) / numSegments);
 
                     netDxf.Vector2 p1 = GetEllipsePoint(center, ellipse.MajorAxis, ellipse.MinorAxis, m, ellipse.Rotation);
                     netDxf.Vector2 p2 = GetEllipsePoint(center, ellipse.MajorAxis, ellipse.MinorAxis, n, ellipse.Rotation);

@@ -632,7 +632,7 @@ namespace SOLBENEX
             float cx, float cy, float r)
         {
             // Exact equality of the X coordinates selects the vertical branch, where a slope would
-            // divide by zero; the point (px, py) is used only in the other branch.
+            // divide by zero; both branches return the point nearer (px, py).
             if (sx == ex)
             {
                 // 垂直な場合
@@ -666,8 +666,8 @@ namespace SOLBENEX
                         afterAngle2 += 360;
 
                     // The candidate whose angle about the center is closer to the direction of the
-                    // line's end point (ex, ey) is returned; ties go to the first candidate.
-                    if (ArcIntersectionCheck(afterAngle1, afterAngle2, ex, ey, cx, cy, r))
+                    // point (px, py) is returned; ties go to the first candidate.
+                    if (ArcIntersectionCheck(afterAngle1, afterAngle2, px, py, cx, cy, r))
                     {
                         return intersection1;
                     }

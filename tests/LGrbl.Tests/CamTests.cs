@@ -102,6 +102,10 @@ namespace LGrbl.Tests
                 Assert.Contains("G00X40.0\r\nG01S50M3\r\nG02X40.0Y0.0J-5.0F600\r\n", nc);
                 Assert.Contains("G00X60.0\r\nG01S50M3\r\nG01X70.0Y10.0F600\r\nG01X80.0Y0.0F600\r\n", nc);
                 Assert.Contains("G00X95.0\r\nG01S50M3\r\nG01X100.0Y-10.0F600\r\nG01X105.0Y0.0F600\r\nG01X100.0Y10.0F600\r\nG01X95.0Y0.0F600\r\n", nc);
+                // Half of that ellipse, from (100,10) round by (95,0) to (100,-10), cut from (95,0) each way.
+                Assert.Contains("G00X95.0\r\nG01S50M3\r\nG01X96.464Y-7.071F600\r\nG01X100.0Y-10.0F600\r\nM5\r\nG00X95.0Y0.0\r\n"
+                    + "G01S50M3\r\nG01X96.464Y7.071F600\r\nG01X100.0Y10.0F600\r\n\r\n",
+                    Convert(f, Dxf("AC1015", "0 ELLIPSE 10 100 20 0 11 0 21 10 40 0.5 41 0 42 3.14159265358979"), "none"));
             });
         }
 
@@ -164,6 +168,9 @@ namespace LGrbl.Tests
                 // Closed by a line drawn from (20,0) to (10,0), the half disc is offset inside, to a radius of 4.5.
                 Assert.Contains("G00X19.472Y-0.5\r\nG01S50M3\r\nG01X10.528F600\r\nG03X19.472Y-0.5I4.472J0.5\r\n",
                     Convert(f, Dxf("AC1015", "0 LINE 10 20 20 0 11 10 21 0 " + arc), "close"));
+                // Closed by a vertical line, the offset line meets the arc at both of its own ends.
+                Assert.Contains("G00X19.5Y17.551\r\nG01S50M3\r\nG01Y22.449F600\r\nG03X19.5Y17.551I0.5J-2.449\r\n",
+                    Convert(f, Dxf("AC1015", "0 ARC 10 20 20 20 40 3 50 90 51 270 0 LINE 10 20 20 17 11 20 21 23"), "close"));
             });
         }
 
