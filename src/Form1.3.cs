@@ -740,28 +740,26 @@ namespace SOLBENEX
                     GL.Vertex3(0.5f * (XmCBmax + XmCBmin), RmCB * -1f + 0.5f * (YmCBmax + YmCBmin), ZmCBmin);
                     GL.End();
 
-                    // Axis crossing marks. Let cx, cy and cz be the centre coordinates. X-axis
-                    // marks go at cx ± √(R² − cz² − cy²), and only when |cy| ≤ √(R² − cz²), which
-                    // keeps the inner root non-negative. If R² < cz², Math.Sqrt returns NaN, the
-                    // comparison is false and the marks are skipped. Example: R 0.5, cz 0.3 and cy
-                    // 0 give cx ± 0.4.
+                    // Axis crossing marks on the vertical side. Let cx and cy be the centre
+                    // coordinates. X-axis marks go at cx ± √(R² − cy²), and only when |cy| ≤ R,
+                    // which keeps the root non-negative. Example: R 0.5 and cy 0.3 give cx ± 0.4.
                     GL.PointSize(2.0f);
                     GL.Begin(BeginMode.Points);
-                    if (Math.Abs(0.5f * (YmCBmax + YmCBmin)) - Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f) <= 0)
+                    if (Math.Abs(0.5f * (YmCBmax + YmCBmin)) - Math.Sqrt(RmCB * RmCB) <= 0)
                     {
                         GL.Color3(0d, 0d, 1d);
-                        GL.Vertex3(0.5f * (XmCBmax + XmCBmin) + Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f - 0.5f * (YmCBmax + YmCBmin) * 0.5f * (YmCBmax + YmCBmin)), 0, 0);
+                        GL.Vertex3(0.5f * (XmCBmax + XmCBmin) + Math.Sqrt(RmCB * RmCB - 0.5f * (YmCBmax + YmCBmin) * 0.5f * (YmCBmax + YmCBmin)), 0, 0);
                         GL.Color3(0d, 0d, 0.5d);
-                        GL.Vertex3(0.5f * (XmCBmax + XmCBmin) - Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f - 0.5f * (YmCBmax + YmCBmin) * 0.5f * (YmCBmax + YmCBmin)), 0, 0);
+                        GL.Vertex3(0.5f * (XmCBmax + XmCBmin) - Math.Sqrt(RmCB * RmCB - 0.5f * (YmCBmax + YmCBmin) * 0.5f * (YmCBmax + YmCBmin)), 0, 0);
                     }
-                    // Same test with X and Y swapped: Y-axis marks at cy ± √(R² − cz² − cx²),
-                    // drawn only when |cx| ≤ √(R² − cz²).
-                    if (Math.Abs(0.5f * (XmCBmax + XmCBmin)) - Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f) <= 0)
+                    // Same test with X and Y swapped: Y-axis marks at cy ± √(R² − cx²), drawn
+                    // only when |cx| ≤ R.
+                    if (Math.Abs(0.5f * (XmCBmax + XmCBmin)) - Math.Sqrt(RmCB * RmCB) <= 0)
                     {
                         GL.Color3(1d, 1d, 0d);
-                        GL.Vertex3(0, 0.5f * (YmCBmax + YmCBmin) + Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f - 0.5f * (XmCBmax + XmCBmin) * 0.5f * (XmCBmax + XmCBmin)), 0);
+                        GL.Vertex3(0, 0.5f * (YmCBmax + YmCBmin) + Math.Sqrt(RmCB * RmCB - 0.5f * (XmCBmax + XmCBmin) * 0.5f * (XmCBmax + XmCBmin)), 0);
                         GL.Color3(0.5d, 0.5d, 0d);
-                        GL.Vertex3(0, 0.5f * (YmCBmax + YmCBmin) - Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f - 0.5f * (XmCBmax + XmCBmin) * 0.5f * (XmCBmax + XmCBmin)), 0);
+                        GL.Vertex3(0, 0.5f * (YmCBmax + YmCBmin) - Math.Sqrt(RmCB * RmCB - 0.5f * (XmCBmax + XmCBmin) * 0.5f * (XmCBmax + XmCBmin)), 0);
                     }
                     // Z marks sit at the cylinder's own top and bottom heights. They are drawn
                     // only when |cx| ≤ √(R² − cy²); a NaN root when R² < cy² skips them.
@@ -850,8 +848,8 @@ namespace SOLBENEX
 
                     GL.PointSize(2.0f);
                     GL.Begin(BeginMode.Points);
-                    // The X and Y crossing marks use the same tests and formulas as the
-                    // cylinder's.
+                    // The X and Y crossing marks are where the axes meet the sphere: cx ± √(R² −
+                    // cz² − cy²), only when |cy| ≤ √(R² − cz²), and the same with X and Y swapped.
                     if (Math.Abs(0.5f * (YmCBmax + YmCBmin)) - Math.Sqrt(RmCB * RmCB - (ZmCBmax + ZmCBmin) * (ZmCBmax + ZmCBmin) * 0.5f * 0.5f) <= 0)
                     {
                         GL.Color3(0d, 0d, 1d);
@@ -877,26 +875,25 @@ namespace SOLBENEX
                         GL.Vertex3(0, 0, 0.5f * (ZmCBmax + ZmCBmin) - Math.Sqrt(RmCB * RmCB - (YmCBmax + YmCBmin) * (YmCBmax + YmCBmin) * 0.5f * 0.5f - 0.5f * (XmCBmax + XmCBmin) * 0.5f * (XmCBmax + XmCBmin)));
                     }
                     GL.End();
-                    // The X and Y labels follow TF as for the cylinder. Z is the stock's Z bounds
-                    // widened by RmCB on each side: Zmax 0.5 with R 0.3 prints "Z80.0", and Zmin
-                    // −0.5 prints "Z-80.0".
+                    // The X and Y labels follow TF as for the cylinder. Z is cz ± RmCB, the ball's
+                    // top and bottom: Z −0.5..0.5 with R 0.3 prints "Z30.0" and "Z-30.0".
                     if (TF)
                     {
                         F2labelMagentaXYZmax.Text = string.Format("Max X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XmCBmax + XmCBmin) + RmCB) * 100)
                             + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (YmCBmax) * 100)
-                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (ZmCBmax + RmCB) * 100);
+                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (ZmCBmax + ZmCBmin) + RmCB) * 100);
                         F2labelMagentaXYZmin.Text = string.Format("Min X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XmCBmax + XmCBmin) - RmCB) * 100)
                             + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (YmCBmin) * 100)
-                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (ZmCBmin - RmCB) * 100);
+                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (ZmCBmax + ZmCBmin) - RmCB) * 100);
                     }
                     else
                     {
                         F2labelMagentaXYZmax.Text = string.Format("Max X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", XmCBmax * 100)
                             + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (YmCBmax + YmCBmin) + RmCB) * 100)
-                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (ZmCBmax + RmCB) * 100);
+                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (ZmCBmax + ZmCBmin) + RmCB) * 100);
                         F2labelMagentaXYZmin.Text = string.Format("Min X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", XmCBmin * 100)
                             + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (YmCBmax + YmCBmin) - RmCB) * 100)
-                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (ZmCBmin - RmCB) * 100);
+                            + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (ZmCBmax + ZmCBmin) - RmCB) * 100);
                     }
 
 
@@ -1010,7 +1007,9 @@ namespace SOLBENEX
 
                     // Here the radius is half the larger span, the opposite of the manual path;
                     // equal spans take Y. Example: X span 1.0 and Y span 0.6 give RmCB 0.5. TF is
-                    // not recomputed in this path, so it stays true from its declaration.
+                    // true when Y is the larger or equal span, so the labels give the shorter axis
+                    // as centre ± RmCB, where the ring runs past the program's bounds.
+                    TF = Math.Abs(XYZmax.x - XYZmin.x) <= Math.Abs(XYZmax.y - XYZmin.y);
                     if (Math.Abs(XYZmax.x - XYZmin.x) <= Math.Abs(XYZmax.y - XYZmin.y))
                         RmCB = Math.Abs(XYZmax.y - XYZmin.y) * 0.5f;
                     else
@@ -1147,24 +1146,24 @@ namespace SOLBENEX
 
                         GL.PointSize(2.0f);
                         GL.Begin(BeginMode.Points);
-                        // X-axis crossing marks at cx ± √(R² − cz² − cy²), computed from the fit
-                        // bounds, skipped when the guard fails or its root is NaN.
-                        if (Math.Abs(0.5f * (XYZmax.y + XYZmin.y)) - Math.Sqrt(RmCB * RmCB - (XYZmax.z + XYZmin.z) * (XYZmax.z + XYZmin.z) * 0.5f * 0.5f) <= 0)
+                        // X-axis crossing marks at cx ± √(R² − cy²), computed from the fit bounds,
+                        // skipped when the guard fails.
+                        if (Math.Abs(0.5f * (XYZmax.y + XYZmin.y)) - Math.Sqrt(RmCB * RmCB) <= 0)
                         {
                             GL.Color3(0d, 0d, 1d);
-                            GL.Vertex3(0.5f * (XYZmax.x + XYZmin.x) + Math.Sqrt(RmCB * RmCB - (XYZmax.z + XYZmin.z) * (XYZmax.z + XYZmin.z) * 0.5f * 0.5f - 0.5f * (XYZmax.y + XYZmin.y) * 0.5f * (XYZmax.y + XYZmin.y)), 0, 0);
+                            GL.Vertex3(0.5f * (XYZmax.x + XYZmin.x) + Math.Sqrt(RmCB * RmCB - 0.5f * (XYZmax.y + XYZmin.y) * 0.5f * (XYZmax.y + XYZmin.y)), 0, 0);
                             GL.Color3(0d, 0d, 0.5d);
-                            GL.Vertex3(0.5f * (XYZmax.x + XYZmin.x) - Math.Sqrt(RmCB * RmCB - (XYZmax.z + XYZmin.z) * (XYZmax.z + XYZmin.z) * 0.5f * 0.5f - 0.5f * (XYZmax.y + XYZmin.y) * 0.5f * (XYZmax.y + XYZmin.y)), 0, 0);
+                            GL.Vertex3(0.5f * (XYZmax.x + XYZmin.x) - Math.Sqrt(RmCB * RmCB - 0.5f * (XYZmax.y + XYZmin.y) * 0.5f * (XYZmax.y + XYZmin.y)), 0, 0);
                         }
 
                         // Y-axis crossing marks for the fit cylinder, with the guard based on |cx|
                         // instead of |cy|.
-                        if (Math.Abs(0.5f * (XYZmax.x + XYZmin.x)) - Math.Sqrt(RmCB * RmCB - (XYZmax.z + XYZmin.z) * (XYZmax.z + XYZmin.z) * 0.5f * 0.5f) <= 0)
+                        if (Math.Abs(0.5f * (XYZmax.x + XYZmin.x)) - Math.Sqrt(RmCB * RmCB) <= 0)
                         {
                             GL.Color3(1d, 1d, 0d);
-                            GL.Vertex3(0, 0.5f * (XYZmax.y + XYZmin.y) + Math.Sqrt(RmCB * RmCB - (XYZmax.z + XYZmin.z) * (XYZmax.z + XYZmin.z) * 0.5f * 0.5f - 0.5f * (XYZmax.x + XYZmin.x) * 0.5f * (XYZmax.x + XYZmin.x)), 0);
+                            GL.Vertex3(0, 0.5f * (XYZmax.y + XYZmin.y) + Math.Sqrt(RmCB * RmCB - 0.5f * (XYZmax.x + XYZmin.x) * 0.5f * (XYZmax.x + XYZmin.x)), 0);
                             GL.Color3(0.5d, 0.5d, 0d);
-                            GL.Vertex3(0, 0.5f * (XYZmax.y + XYZmin.y) - Math.Sqrt(RmCB * RmCB - (XYZmax.z + XYZmin.z) * (XYZmax.z + XYZmin.z) * 0.5f * 0.5f - 0.5f * (XYZmax.x + XYZmin.x) * 0.5f * (XYZmax.x + XYZmin.x)), 0);
+                            GL.Vertex3(0, 0.5f * (XYZmax.y + XYZmin.y) - Math.Sqrt(RmCB * RmCB - 0.5f * (XYZmax.x + XYZmin.x) * 0.5f * (XYZmax.x + XYZmin.x)), 0);
                         }
 
                         // Z marks at the program's Z bounds, drawn only when |cx| ≤ √(R² − cy²).
@@ -1177,9 +1176,8 @@ namespace SOLBENEX
                         }
 
                         GL.End();
-                        // TF is still true from its declaration here, so this branch runs. X is
-                        // reported as cx ± RmCB (±50 in the example above), and Y and Z use the
-                        // program's bounds.
+                        // TF is false in the example above, so X and Z use the program's bounds
+                        // and Y is reported as cy ± RmCB (±50).
                         if (TF)
                         {
                             F2labelMagentaXYZmax.Text = string.Format("Max X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.x + XYZmin.x) + RmCB) * 100)
@@ -1282,25 +1280,25 @@ namespace SOLBENEX
                         }
 
                         GL.End();
-                        // Z is reported as the program's Z bounds widened by RmCB on each side.
-                        // With Z −0.1..0 and R 0.5, the labels show Max Z50.0 and Min Z-60.0.
+                        // Z is reported as cz ± RmCB, the ball's top and bottom. With Z −0.1..0
+                        // and R 0.5, the labels show Max Z45.0 and Min Z-55.0.
                         if (TF)
                         {
                             F2labelMagentaXYZmax.Text = string.Format("Max X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.x + XYZmin.x) + RmCB) * 100)
                                 + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (XYZmax.y) * 100)
-                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (XYZmax.z + RmCB) * 100);
+                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.z + XYZmin.z) + RmCB) * 100);
                             F2labelMagentaXYZmin.Text = string.Format("Min X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.x + XYZmin.x) - RmCB) * 100)
                                 + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (XYZmin.y) * 100)
-                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (XYZmin.z - RmCB) * 100);
+                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.z + XYZmin.z) - RmCB) * 100);
                         }
                         else
                         {
                             F2labelMagentaXYZmax.Text = string.Format("Max X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", XYZmax.x * 100)
                                 + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.y + XYZmin.y) + RmCB) * 100)
-                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (XYZmax.z + RmCB) * 100);
+                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.z + XYZmin.z) + RmCB) * 100);
                             F2labelMagentaXYZmin.Text = string.Format("Min X{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", XYZmin.x * 100)
                                 + string.Format(" Y{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.y + XYZmin.y) - RmCB) * 100)
-                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (XYZmin.z - RmCB) * 100);
+                                + string.Format(" Z{0:0.0" + new string('#', Properties.Settings.Default.D_decimalPlaces) + "}", (0.5f * (XYZmax.z + XYZmin.z) - RmCB) * 100);
                         }
                     }
                     else

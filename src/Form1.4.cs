@@ -51,10 +51,17 @@ namespace SOLBENEX {
       }
       else {
         textBox1.Clear();
-        System.IO.StreamReader sr = new System.IO.StreamReader(sDXFfileName,
-        System.Text.Encoding.GetEncoding("Shift_JIS"));
-        textBox1.Text = sr.ReadToEnd();
-        sr.Close();
+        try {
+          System.IO.StreamReader sr = new System.IO.StreamReader(sDXFfileName,
+          System.Text.Encoding.GetEncoding("Shift_JIS"));
+          textBox1.Text = sr.ReadToEnd();
+          sr.Close();
+        }
+        catch {
+          System.Windows.Forms.MessageBox.Show(sDXFfileName + " は、\n別のプロセスで使用されているため、アクセスできませんでした。");
+          sDXFfileName = "";
+          return;
+        }
 
         上書き保存ToolStripMenuItem.Enabled = true;
       }
@@ -91,10 +98,9 @@ namespace SOLBENEX {
         + " に上書きします。",
         "上書き確認", MessageBoxButtons.OKCancel);
         if (result == DialogResult.OK) {
-          System.IO.StreamWriter sw_1 = new System.IO.StreamWriter(
-              sSavefileName, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
-          sw_1.Write(textBox1.Text);
-          sw_1.Close();
+          using (System.IO.StreamWriter sw_1 = new System.IO.StreamWriter(
+              sSavefileName, false, System.Text.Encoding.GetEncoding("Shift_JIS")))
+            sw_1.Write(textBox1.Text);
         }
       }
       catch {
@@ -146,11 +152,15 @@ namespace SOLBENEX {
       else return;
 
 
-      // This write is outside any try, unlike the overwrite path.
-      System.IO.StreamWriter sw_1 = new System.IO.StreamWriter(
-              sSavefileName, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
-      sw_1.Write(textBox1.Text);
-      sw_1.Close();
+      // A write failure only shows a message, as in the overwrite path.
+      try {
+        using (System.IO.StreamWriter sw_1 = new System.IO.StreamWriter(
+                sSavefileName, false, System.Text.Encoding.GetEncoding("Shift_JIS")))
+          sw_1.Write(textBox1.Text);
+      }
+      catch {
+        System.Windows.Forms.MessageBox.Show(System.IO.Path.GetFileName(sSavefileName) + " は、アクセス中のため、保存に失敗しました。");
+      }
     }
 
     private void 終了ToolStripMenuItem_Click(object sender, System.EventArgs e) {
@@ -190,9 +200,16 @@ namespace SOLBENEX {
       }
       else if (dotLen == 1) {
         textBox1.Clear();
-        System.IO.StreamReader sr = new System.IO.StreamReader(sDXFfileName, System.Text.Encoding.GetEncoding("Shift_JIS"));
-        textBox1.Text = sr.ReadToEnd();
-        sr.Close();
+        try {
+          System.IO.StreamReader sr = new System.IO.StreamReader(sDXFfileName, System.Text.Encoding.GetEncoding("Shift_JIS"));
+          textBox1.Text = sr.ReadToEnd();
+          sr.Close();
+        }
+        catch {
+          System.Windows.Forms.MessageBox.Show(sDXFfileName + " は、\n別のプロセスで使用されているため、アクセスできませんでした。");
+          sDXFfileName = "";
+          return;
+        }
         上書き保存ToolStripMenuItem.Enabled = true;        
       }
     }
@@ -274,7 +291,8 @@ namespace SOLBENEX {
     /// <summary>
     /// Starts a check only when the text differs from the last checked text and no check is
     /// running. Setting text1CopyPre to "#" elsewhere forces the next call to check again. While a
-    /// check is running, the label only reports that the checker is busy.
+    /// check is running, the label only reports that the checker is busy; the end of that check
+    /// calls this again.
     /// </summary>
     private void TextCheng() {
       // Empty text clears any pending error code and the message without starting the worker.
@@ -346,12 +364,14 @@ namespace SOLBENEX {
         string sFirstPart;
         if (sSecondPart.Length > maxLength){
           sFirstPart = sSecondPart.Substring(0, maxLength);
-          // Cuts back to the last CRLF inside the window. For example, if the last "\r\n" in the
-          // first 10000 characters starts at index 9990, the chunk is characters 0 to 9991 and the
-          // next pass starts at 9992.
-          safeIndex = sFirstPart.LastIndexOf("\r\n");
-          sFirstPart = sSecondPart.Substring(0, safeIndex + 2);
-          sSecondPart = sSecondPart.Substring(safeIndex + 2);
+          // Cuts back to the last line feed inside the window. For example, if the last "\r\n" in
+          // the first 10000 characters starts at index 9990, the chunk is characters 0 to 9991 and
+          // the next pass starts at 9992. A window with no line feed runs on to the line's end.
+          safeIndex = sFirstPart.LastIndexOf('\n');
+          if (safeIndex == -1) safeIndex = sSecondPart.IndexOf('\n');
+          if (safeIndex == -1) safeIndex = sSecondPart.Length - 1;
+          sFirstPart = sSecondPart.Substring(0, safeIndex + 1);
+          sSecondPart = sSecondPart.Substring(safeIndex + 1);
         }
         else
         {
@@ -532,6 +552,8 @@ namespace SOLBENEX {
       this.progressBar1.Value = 0;
       ErrorMessage();
       Graphic_OpenTK_DXF();
+      // Text changed while the check ran is checked now.
+      TextCheng();
     }
     #region /*    Message     */
     /// <summary>

@@ -36,6 +36,46 @@ namespace LGrbl.Tests
         });
 
         [Fact]
+        public void LockedFileGivesTheInUseMessageOnOpenDropAndSaveAs() => WithForm1(form1 =>
+        {
+            string path = Path.Combine(Path.GetTempPath(), "editor_locked.nc");
+            File.WriteAllBytes(path, Sjis.GetBytes("G01X1.\r\nM30"));
+            int messages = 0;
+            // Types the name into the file dialogs and answers every question and message with OK.
+            var timer = new Timer { Interval = 200, Enabled = true };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (box == null) return;
+                var name = Descendants(box).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name != null) name.Text = path;
+                else messages++;
+                // Clicked after this tick returns, as the save dialog asks its overwrite question inside the click.
+                var ok = (IButtonControl)box.AcceptButton ?? Descendants(box).OfType<Button>().First();
+                box.BeginInvoke((MethodInvoker)ok.PerformClick);
+            };
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Ui.Call(form1, "開くToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(1, messages);
+                Assert.Equal("", form1.sDXFfileName);
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                Ui.Call(form1, "textBox1_DragDrop", form1.textBox1, drop);
+                Assert.Equal(2, messages);
+                Assert.Equal("", form1.sDXFfileName);
+                // Save As to the locked file: the overwrite question, then the failure message.
+                form1.textBox1.Text = "G00X0Y0";
+                Ui.Get<SaveFileDialog>(form1, "saveFileDialog1").FileName = path;
+                Ui.Call(form1, "名前を付けて保存ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(4, messages);
+            }
+            timer.Stop();
+        });
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k)));
+
+        [Fact]
         public void OverwriteSaveWritesShiftJis() => WithForm1(form1 =>
         {
             string path = Path.Combine(Path.GetTempPath(), "editor_save.nc");
