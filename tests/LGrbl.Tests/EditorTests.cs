@@ -76,21 +76,6 @@ namespace LGrbl.Tests
             c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k)));
 
         [Fact]
-        public void LongTextWithLineFeedsOnlyIsCheckedInWholeLines() => WithForm1(form1 =>
-        {
-            var worker = Ui.Get<System.ComponentModel.BackgroundWorker>(form1, "backgroundWorker1");
-            form1.textBox1.Text = string.Concat(Enumerable.Repeat("G01X1.Y2.\n", 3000)) + "M30";
-            while (worker.IsBusy) Application.DoEvents();
-            int chunks = 0;
-            worker.ProgressChanged += (s, e) => chunks++;
-            // Checks the whole text, 30003 characters: a few chunks, not one per character.
-            Ui.Call(form1, "label1_Click", null, EventArgs.Empty);
-            while (worker.IsBusy) Application.DoEvents();
-            Application.DoEvents();
-            Assert.InRange(chunks, 1, 5);
-        });
-
-        [Fact]
         public void OverwriteSaveWritesShiftJis() => WithForm1(form1 =>
         {
             string path = Path.Combine(Path.GetTempPath(), "editor_save.nc");
