@@ -76,6 +76,18 @@ namespace LGrbl.Tests
             c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Descendants(k)));
 
         [Fact]
+        public void LongTextWithLineFeedsOnlyIsCheckedInWholeLines() => WithForm1(form1 =>
+        {
+            var worker = Ui.Get<System.ComponentModel.BackgroundWorker>(form1, "backgroundWorker1");
+            int chunks = 0;
+            worker.ProgressChanged += (s, e) => chunks++;
+            // 30003 characters with line feeds only: a few chunks, not one per character.
+            form1.text1Copy = string.Concat(Enumerable.Repeat("G01X1.Y2.\n", 3000)) + "M30";
+            Ui.Call(form1, "BackgroundWorker1_DoWork", worker, new System.ComponentModel.DoWorkEventArgs(null));
+            Assert.InRange(chunks, 1, 5);
+        });
+
+        [Fact]
         public void OverwriteSaveWritesShiftJis() => WithForm1(form1 =>
         {
             string path = Path.Combine(Path.GetTempPath(), "editor_save.nc");
