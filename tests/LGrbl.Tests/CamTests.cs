@@ -57,26 +57,6 @@ namespace LGrbl.Tests
             return nc;
         }
 
-        // Runs the action and returns the text of the MessageBox it shows, read and closed from a timer that ticks
-        // inside the box's modal loop.
-        static string Dismissing(Action action)
-        {
-            string shown = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    shown = Ui.Get<string>(box, "msgbox_text");
-                    box.Close();
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-            return shown;
-        }
-
         [Fact]
         public void ConvertsDrawingsToLaserGCode()
         {
@@ -126,7 +106,7 @@ namespace LGrbl.Tests
                 string before = f.textBox1.Text;
                 f.F1tOfset.Text = "0.5/2";
                 Assert.Equal(Color.OrangeRed, f.F1tOfset.BackColor);
-                Assert.Equal("入力設定が不完全です。", Dismissing(() => Ui.Call(f, "button1_Click", null, EventArgs.Empty)));
+                Assert.Equal("入力設定が不完全です。", Ui.Dismissing(() => Ui.Call(f, "button1_Click", null, EventArgs.Empty)));
                 Assert.Equal(before, f.textBox1.Text);
             });
         }
@@ -146,7 +126,7 @@ namespace LGrbl.Tests
                 Assert.Equal(4, nc.Split(new[] { "G03" }, StringSplitOptions.None).Length - 1);
                 // Without an origin circle the drawing stays where it is, and its circle is cut once.
                 Assert.Equal("原点レイヤ名： ORG の円がありませんでした。",
-                    Dismissing(() => nc = Convert(f, Dxf("AC1015", "0 CIRCLE 8 0 10 10 20 10 40 1"), "none")));
+                    Ui.Dismissing(() => nc = Convert(f, Dxf("AC1015", "0 CIRCLE 8 0 10 10 20 10 40 1"), "none")));
                 Assert.Equal("M5\r\nG00X9.0Y10.0\r\nG01S50M3\r\nG03X11.0Y10.0I1.0F600\r\nG03X9.0Y10.0I-1.0F600\r\n\r\n",
                     nc.Substring("G90F100\r\nG92X0Y0\r\n(PASS-1)\r\n".Length, nc.Length - "G90F100\r\nG92X0Y0\r\n(PASS-1)\r\nM05\r\nG00X0Y0\r\nM30\r\n".Length));
             });

@@ -106,21 +106,12 @@ namespace LGrbl.Tests
                 form1.textBox1.Text = "G90G01X1F500\r\nX1,Y2\r\nY3\r\nM5";
                 typeof(Form1).GetField("SendButtonON", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form1, true);
                 Ui.Get<Button>(form1, "buttonSG").Enabled = false;
-                // The error's MessageBox is read and closed from a timer that ticks inside its modal loop.
-                string shown = null;
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                // The stream ends after the error's MessageBox, which is shown first.
+                string shown = Ui.Dismissing(() =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        shown = Ui.Get<string>(box, "msgbox_text");
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                Ui.Call(form1, "SendTextData");
-                Wait(() => !Ui.Get<bool>(form1, "SendButtonON") && shown != null);
-                timer.Stop();
+                    Ui.Call(form1, "SendTextData");
+                    Wait(() => !Ui.Get<bool>(form1, "SendButtonON"));
+                });
                 Assert.Contains("error:1", shown);
                 Assert.Contains("<< X1,Y2\n>> error:1\n<< M5\n>> ok", printed());
                 Assert.DoesNotContain("<< Y3", printed());

@@ -1,6 +1,8 @@
 using System;
 using System.Reflection;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,6 +20,26 @@ namespace LGrbl.Tests
             t.Start();
             t.Join();
             if (error != null) throw new Exception(error.ToString());
+        }
+
+        // Runs the action and returns the text of the MessageBox it shows, read and closed from a timer that ticks
+        // inside the box's modal loop.
+        public static string Dismissing(Action action)
+        {
+            string shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    shown = Get<string>(box, "msgbox_text");
+                    box.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
         }
 
         public static T Get<T>(object o, string name) =>
