@@ -265,13 +265,12 @@ namespace SOLBENEX
             }
 
             // A closed polyline takes the branch where isFirst is true and emits every segment,
-            // including the one from the last vertex back to the first. An open polyline records
-            // its first vertex instead, and the straight wrap-around segment that the modulo index
-            // below produces from its last vertex back to that vertex is skipped. An earlier edge
-            // ending on the first vertex, as a last vertex repeating the first gives, is kept.
+            // including the one from the last vertex back to the first. For an open polyline the
+            // straight wrap-around segment that the modulo index below produces from its last vertex
+            // back to the first is skipped. An earlier edge ending on the first vertex, as a last
+            // vertex repeating the first gives, is kept.
             foreach (Polyline2D poly in dxf.Entities.Polylines2D)
             {
-                float firstX = 0.0f, firstY = 0.0f;
                 bool isFirst = true;
                 if (!poly.IsClosed)
                 {
@@ -288,14 +287,6 @@ namespace SOLBENEX
                     y0 = Math.Abs((float)polyVertexes.Position.Y) <= 0.000001f ? 0.0f : (float)polyVertexes.Position.Y;
                     xa = Math.Abs((float)endVertexes.Position.X) <= 0.000001f ? 0.0f : (float)endVertexes.Position.X;
                     ya = Math.Abs((float)endVertexes.Position.Y) <= 0.000001f ? 0.0f : (float)endVertexes.Position.Y;
-
-
-                    //ポリラインの最初の頂点座標を格納
-                    if (!isFirst && i2 == 0)
-                    {
-                        firstX = x0;
-                        firstY = y0;
-                    }
 
                     // A bulge of exactly 0 means a straight segment. Any other value describes an
                     // arc from this vertex to the next.
@@ -314,7 +305,7 @@ namespace SOLBENEX
                         {
                             if (x0 != xa || y0 != ya)
                             {
-                                if (i2 < poly.Vertexes.Count - 1 || xa != firstX || ya != firstY)
+                                if (i2 < poly.Vertexes.Count - 1)
                                 {
                                     DXFdata dt = new DXFdata(0, x0 + cenx_hosei, y0 + ceny_hosei, xa + cenx_hosei, ya + ceny_hosei, 0, 0, 0, 0, 0);
                                     DXFdataList.Add(dt);
