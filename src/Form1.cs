@@ -297,13 +297,11 @@ namespace SOLBENEX
             this.glControl1.MouseDown += new MouseEventHandler(this.GlControl1_MouseDown);
 
             this.StartPosition = FormStartPosition.Manual;
-            int width = Screen.PrimaryScreen.WorkingArea.Width;
-            int height = Screen.PrimaryScreen.WorkingArea.Height;
-            int width1 = this.Width;
-            int height1 = this.Height;
+            int screenWidth = Screen.PrimaryScreen.WorkingArea.Width;
+            int formWidth = this.Width;
             // The window is placed against the right edge of the primary screen's working area, at
             // the top.
-            int pointX = width - width1;
+            int pointX = screenWidth - formWidth;
             int pointY = 0;
             this.Location = new System.Drawing.Point(pointX, pointY);
 
