@@ -256,7 +256,7 @@ namespace SOLBENEX
         /// Maps a point with a flipped Y axis using the same formula as Pmove, so the two give the
         /// same screen point for the same input.
         /// </summary>
-        private static PointF nThree(PointF pt, ref PanZoom d)
+        private static PointF PmoveFlipY(PointF pt, ref PanZoom d)
         {
             //スケールY方向反転
             //NC座標系を標準座標系にYの値のみ補正(反転)する。
