@@ -204,12 +204,11 @@ namespace SOLBENEX {
                             }
                         }
                     } else if (a3 || a4 < r1.Vertexes.Count - 1) {
-                        // d1 is the bulge, d2 the chord length and d3 the sagitta, the arc's
-                        // height above the chord midpoint; bulge is tan(θ/4) of the included angle
-                        // θ, so sagitta = |bulge|·chord/2.
-                        double d1 = r2.Bulge;
-                        double d2 = Math.Sqrt(Math.Pow(x2 - x1, 2.0) + Math.Pow(y2 - y1, 2.0));
-                        double d3 = Math.Abs(d1) * d2 / 2.0;
+                        // The sagitta is the arc's height above the chord midpoint; bulge is tan(θ/4)
+                        // of the included angle θ, so sagitta = |bulge|·chord/2.
+                        double bulge = r2.Bulge;
+                        double chord = Math.Sqrt(Math.Pow(x2 - x1, 2.0) + Math.Pow(y2 - y1, 2.0));
+                        double sagitta = Math.Abs(bulge) * chord / 2.0;
 
                         // 始点と終点の座標
                         float cx = x1;
@@ -221,8 +220,8 @@ namespace SOLBENEX {
                         float ey = y2;
 
                         // 弧の半径を計算
-                        // 半径 = d2^2 / (8 * d3) + d3 / 2.0
-                        x2 = (float)(Math.Pow(d2, 2.0) / (8.0 * d3) + d3 / 2.0);
+                        // 半径 = chord^2 / (8 * sagitta) + sagitta / 2.0
+                        x2 = (float)(Math.Pow(chord, 2.0) / (8.0 * sagitta) + sagitta / 2.0);
 
                         // 弧の中心座標を計算
                         x1 = (float)((ex + cx) / 2.0);
@@ -234,20 +233,20 @@ namespace SOLBENEX {
                         // length 2 gives sagitta 1, radius 4/8 + 1/2 = 1 and offset 0, so the
                         // centre is the midpoint of a half circle. The square root is held at 0
                         // where the radius, rounded to float, falls just under half the chord.
-                        var r2o = -(ey - cy) * (Math.Sqrt(Math.Max(0, x2 * x2 - d2 / 2.0 * (d2 / 2.0))) / d2);
-                        var r3o = (ex - cx) * (Math.Sqrt(Math.Max(0, x2 * x2 - d2 / 2.0 * (d2 / 2.0))) / d2);
+                        var r2o = -(ey - cy) * (Math.Sqrt(Math.Max(0, x2 * x2 - chord / 2.0 * (chord / 2.0))) / chord);
+                        var r3o = (ex - cx) * (Math.Sqrt(Math.Max(0, x2 * x2 - chord / 2.0 * (chord / 2.0))) / chord);
                         // f1 picks the side of the chord: positive bulges under 1 (arcs under
                         // 180°) keep the centre on the left, negative bulges move it right, and
                         // |bulge| > 1 (arcs over 180°) flips the side again.
-                        double f1 = d1 < 0 ? -1 : 1;
-                        if (Math.Abs(d1) > 1) f1 *= -1;
+                        double f1 = bulge < 0 ? -1 : 1;
+                        if (Math.Abs(bulge) > 1) f1 *= -1;
                         float ox = (float)(x1 + r2o * f1);
                         float oy = (float)(y1 + r3o * f1);
                         double v2 = 0.0;
                         double v3 = 0.0;
 
                         // Bulgeの値に応じて始点と終点を入れ替える
-                        if (d1 < 0) {
+                        if (bulge < 0) {
                             // Swapping the ends makes every bulged segment a counter-clockwise
                             // sweep from cx,cy to ex,ey, so clockwise (negative) bulges can use
                             // the same increasing-angle drawing as arcs.
