@@ -233,15 +233,15 @@ namespace SOLBENEX {
                         // length 2 gives sagitta 1, radius 4/8 + 1/2 = 1 and offset 0, so the
                         // centre is the midpoint of a half circle. The square root is held at 0
                         // where the radius, rounded to float, falls just under half the chord.
-                        var r2o = -(ey - cy) * (Math.Sqrt(Math.Max(0, x2 * x2 - chord / 2.0 * (chord / 2.0))) / chord);
-                        var r3o = (ex - cx) * (Math.Sqrt(Math.Max(0, x2 * x2 - chord / 2.0 * (chord / 2.0))) / chord);
-                        // f1 picks the side of the chord: positive bulges under 1 (arcs under
+                        var perpX = -(ey - cy) * (Math.Sqrt(Math.Max(0, x2 * x2 - chord / 2.0 * (chord / 2.0))) / chord);
+                        var perpY = (ex - cx) * (Math.Sqrt(Math.Max(0, x2 * x2 - chord / 2.0 * (chord / 2.0))) / chord);
+                        // direction picks the side of the chord: positive bulges under 1 (arcs under
                         // 180°) keep the centre on the left, negative bulges move it right, and
                         // |bulge| > 1 (arcs over 180°) flips the side again.
-                        double f1 = bulge < 0 ? -1 : 1;
-                        if (Math.Abs(bulge) > 1) f1 *= -1;
-                        float ox = (float)(x1 + r2o * f1);
-                        float oy = (float)(y1 + r3o * f1);
+                        double direction = bulge < 0 ? -1 : 1;
+                        if (Math.Abs(bulge) > 1) direction *= -1;
+                        float ox = (float)(x1 + perpX * direction);
+                        float oy = (float)(y1 + perpY * direction);
                         double v2 = 0.0;
                         double v3 = 0.0;
 
