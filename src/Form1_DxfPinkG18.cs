@@ -242,29 +242,29 @@ namespace SOLBENEX {
                         if (Math.Abs(bulge) > 1) direction *= -1;
                         float ox = (float)(x1 + perpX * direction);
                         float oy = (float)(y1 + perpY * direction);
-                        double v2 = 0.0;
-                        double v3 = 0.0;
+                        double startRad = 0.0;
+                        double endRad = 0.0;
 
                         // Bulgeの値に応じて始点と終点を入れ替える
                         if (bulge < 0) {
                             // Swapping the ends makes every bulged segment a counter-clockwise
                             // sweep from cx,cy to ex,ey, so clockwise (negative) bulges can use
                             // the same increasing-angle drawing as arcs.
-                            float d5 = cx;
-                            float d6 = cy;
+                            float tmpX = cx;
+                            float tmpY = cy;
                             cx = ex;
                             cy = ey;
-                            ex = d5;
-                            ey = d6;
+                            ex = tmpX;
+                            ey = tmpY;
                         }
 
                         // 芯からの開始点と終点
-                        v2 = Math.Atan2(cy - oy, cx - ox);
-                        v3 = Math.Atan2(ey - oy, ex - ox);
+                        startRad = Math.Atan2(cy - oy, cx - ox);
+                        endRad = Math.Atan2(ey - oy, ex - ox);
 
                         // 角度を度に変換
-                        float r5 = (float)(v2 * 180.0 / Math.PI);
-                        float r6 = (float)(v3 * 180.0 / Math.PI);
+                        float r5 = (float)(startRad * 180.0 / Math.PI);
+                        float r6 = (float)(endRad * 180.0 / Math.PI);
 
                         // 角度を 0°～360° に合わせる
                         if (r5 < 0) r5 += 360f;
