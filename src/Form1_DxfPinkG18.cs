@@ -169,44 +169,43 @@ namespace SOLBENEX {
             }
 
             foreach (netDxf.Entities.Polyline2D r1 in lDXF.Entities.Polylines2D) {
-                // a3 is true for closed polylines; it decides whether the wrapped last-to-first
-                // segment is drawn.
-                bool a3 = true;
+                // isClosed decides whether the wrapped last-to-first segment is drawn.
+                bool isClosed = true;
 
-                if (!r1.IsClosed) a3 = false;
+                if (!r1.IsClosed) isClosed = false;
 
                 // An empty vertex list skips the loop, so the modulo below never divides by zero;
                 // a single vertex pairs with itself.
-                for (int a4 = 0; a4 < r1.Vertexes.Count; ++a4) {
-                    netDxf.Entities.Polyline2DVertex r2 = r1.Vertexes[a4];
+                for (int i = 0; i < r1.Vertexes.Count; ++i) {
+                    netDxf.Entities.Polyline2DVertex v1 = r1.Vertexes[i];
                     // The index wraps so the last vertex pairs with the first; with 4 vertices,
                     // index 3 pairs with 0.
-                    netDxf.Entities.Polyline2DVertex r3 = r1.Vertexes[(a4 + 1) % r1.Vertexes.Count];
+                    netDxf.Entities.Polyline2DVertex v2 = r1.Vertexes[(i + 1) % r1.Vertexes.Count];
 
-                    x1 = (float)System.Math.Abs(r2.Position.X) <= 0.000001f ? 0f : (float)r2.Position.X;
-                    y1 = (float)System.Math.Abs(r2.Position.Y) <= 0.000001f ? 0f : (float)r2.Position.Y;
-                    x2 = (float)System.Math.Abs(r3.Position.X) <= 0.000001f ? 0f : (float)r3.Position.X;
-                    y2 = (float)System.Math.Abs(r3.Position.Y) <= 0.000001f ? 0f : (float)r3.Position.Y;
+                    x1 = (float)System.Math.Abs(v1.Position.X) <= 0.000001f ? 0f : (float)v1.Position.X;
+                    y1 = (float)System.Math.Abs(v1.Position.Y) <= 0.000001f ? 0f : (float)v1.Position.Y;
+                    x2 = (float)System.Math.Abs(v2.Position.X) <= 0.000001f ? 0f : (float)v2.Position.X;
+                    y2 = (float)System.Math.Abs(v2.Position.Y) <= 0.000001f ? 0f : (float)v2.Position.Y;
 
                     // Bulge 0 means a straight segment; any other value makes the segment from
                     // this vertex to the next an arc, with the bulge read from the start vertex.
-                    if (r2.Bulge == 0.0f) {
-                        if (a3) {
+                    if (v1.Bulge == 0.0f) {
+                        if (isClosed) {
                             GL.Vertex3((y1 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x1 + d1tDxfX) * 0.01f);
                             GL.Vertex3((y2 + d1tDxfY) * 0.01f, (z2 + d1tDxfZ) * 0.01f, (x2 + d1tDxfX) * 0.01f);
                         } else {
                             // For an open polyline the wrapped last-to-first segment is not
                             // drawn, straight or bulged; a segment of its own that ends at the
                             // first vertex is.
-                            if (a4 < r1.Vertexes.Count - 1) {
+                            if (i < r1.Vertexes.Count - 1) {
                                 GL.Vertex3((y1 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x1 + d1tDxfX) * 0.01f);
                                 GL.Vertex3((y2 + d1tDxfY) * 0.01f, (z2 + d1tDxfZ) * 0.01f, (x2 + d1tDxfX) * 0.01f);
                             }
                         }
-                    } else if (a3 || a4 < r1.Vertexes.Count - 1) {
+                    } else if (isClosed || i < r1.Vertexes.Count - 1) {
                         // The sagitta is the arc's height above the chord midpoint; bulge is tan(θ/4)
                         // of the included angle θ, so sagitta = |bulge|·chord/2.
-                        double bulge = r2.Bulge;
+                        double bulge = v1.Bulge;
                         double chord = Math.Sqrt(Math.Pow(x2 - x1, 2.0) + Math.Pow(y2 - y1, 2.0));
                         double sagitta = Math.Abs(bulge) * chord / 2.0;
 
