@@ -1047,7 +1047,7 @@ namespace SOLBENEX
             {
                 List<DXFdata> LdxfOffsetA = new List<DXFdata>();
                 DXFdata dt;
-                int num1 = -1, num2 = -1;
+                int iNearStart = -1, iNearEnd = -1;
                 float n1 = float.MaxValue, n2 = float.MaxValue, nn1 = float.MaxValue, nn2 = float.MaxValue;
                 bool zen = true;
 
@@ -1064,46 +1064,46 @@ namespace SOLBENEX
                             for (int i2 = 0; i2 < DXFdataList.Count; i2++)
                             {
                                 dt = DXFdataList[i2];
-                                // num1 tracks the nearest start point and num2 the nearest end
-                                // point. When an end point is nearer, that segment is taken
+                                // iNearStart tracks the nearest start point and iNearEnd the nearest
+                                // end point. When an end point is nearer, that segment is taken
                                 // reversed.
                                 n1 = VectorNormalize(dt.sx, dt.sy); n2 = VectorNormalize(dt.ex, dt.ey);
                                 if (n1 < nn1)
                                 {
-                                    num1 = i2; nn1 = n1;
+                                    iNearStart = i2; nn1 = n1;
                                 }
 
                                 if (n2 < nn2)
                                 {
-                                    num2 = i2; nn2 = n2;
+                                    iNearEnd = i2; nn2 = n2;
                                 }
                             }
 
                             //計算の為の最初の点を選択
                             if (nn1 <= nn2)
                             {
-                                p = DXFdataList[num1].sx;
-                                q = DXFdataList[num1].sy;
+                                p = DXFdataList[iNearStart].sx;
+                                q = DXFdataList[iNearStart].sy;
                                 // The rapid entry runs from the end of the previous chain (t, x)
                                 // to the new chain start. This breaks the chain for the offset
                                 // step.
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num1];
+                                dt = DXFdataList[iNearStart];
                                 // The renumbering changes the segment object in place, so its type
                                 // is also changed in the source list.
                                 if (dt.lac == 0) dt.lac = 1;
                                 r = dt.ex; s = dt.ey;
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num1);
+                                DXFdataList.RemoveAt(iNearStart);
                             }
                             else
                             {
-                                p = DXFdataList[num2].ex;
-                                q = DXFdataList[num2].ey;
+                                p = DXFdataList[iNearEnd].ex;
+                                q = DXFdataList[iNearEnd].ey;
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num2];
+                                dt = DXFdataList[iNearEnd];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
                                 else if (dt.lac > 1)
@@ -1113,7 +1113,7 @@ namespace SOLBENEX
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num2);
+                                DXFdataList.RemoveAt(iNearEnd);
                             }
 
                             zen = false;
@@ -1179,37 +1179,37 @@ namespace SOLBENEX
                                 n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
-                                    num1 = i2; nn1 = n1;
+                                    iNearStart = i2; nn1 = n1;
                                 }
 
                                 if (n2 < nn2)
                                 {
-                                    num2 = i2; nn2 = n2;
+                                    iNearEnd = i2; nn2 = n2;
                                 }
                             }
 
                             //計算の為の最初の点を選択
                             if (nn1 <= nn2)
                             {
-                                p = DXFdataList_c[num1].sx;
-                                q = DXFdataList_c[num1].sy;
+                                p = DXFdataList_c[iNearStart].sx;
+                                q = DXFdataList_c[iNearStart].sy;
 
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList_c[num1];
+                                dt = DXFdataList_c[iNearStart];
                                 if (dt.lac == 0) dt.lac = 1;
                                 r = dt.ex; s = dt.ey;
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList_c.RemoveAt(num1);
+                                DXFdataList_c.RemoveAt(iNearStart);
                             }
                             else
                             {
-                                p = DXFdataList_c[num2].ex;
-                                q = DXFdataList_c[num2].ey;
+                                p = DXFdataList_c[iNearEnd].ex;
+                                q = DXFdataList_c[iNearEnd].ey;
 
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList_c[num2];
+                                dt = DXFdataList_c[iNearEnd];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
                                 else if (dt.lac > 1)
@@ -1219,7 +1219,7 @@ namespace SOLBENEX
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList_c.RemoveAt(num2);
+                                DXFdataList_c.RemoveAt(iNearEnd);
                             }
 
                             zen = false;
@@ -1265,7 +1265,7 @@ namespace SOLBENEX
                         }
                     }
 
-                    num1 = -1; num2 = -1;
+                    iNearStart = -1; iNearEnd = -1;
                     zen = true;
                     while (DXFdataList.Count > 0)
                     {
@@ -1278,36 +1278,36 @@ namespace SOLBENEX
                                 n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
-                                    num1 = i2; nn1 = n1;
+                                    iNearStart = i2; nn1 = n1;
                                 }
 
                                 if (n2 < nn2)
                                 {
-                                    num2 = i2; nn2 = n2;
+                                    iNearEnd = i2; nn2 = n2;
                                 }
                             }
 
                             //計算の為の最初の点を選択
                             if (nn1 <= nn2)
                             {
-                                p = DXFdataList[num1].sx;
-                                q = DXFdataList[num1].sy;
+                                p = DXFdataList[iNearStart].sx;
+                                q = DXFdataList[iNearStart].sy;
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num1];
+                                dt = DXFdataList[iNearStart];
                                 if (dt.lac == 0) dt.lac = 1;
                                 r = dt.ex; s = dt.ey;
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num1);
+                                DXFdataList.RemoveAt(iNearStart);
                             }
                             else
                             {
-                                p = DXFdataList[num2].ex;
-                                q = DXFdataList[num2].ey;
+                                p = DXFdataList[iNearEnd].ex;
+                                q = DXFdataList[iNearEnd].ey;
 
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num2];
+                                dt = DXFdataList[iNearEnd];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
                                 else if (dt.lac > 1)
@@ -1317,7 +1317,7 @@ namespace SOLBENEX
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num2);
+                                DXFdataList.RemoveAt(iNearEnd);
                             }
 
                             zen = false;
@@ -1666,7 +1666,7 @@ namespace SOLBENEX
                 // entry becomes a laser-off rapid, followed by a dwell and laser on.
                 List<DXFdata> LdxfOffsetA = new List<DXFdata>();
                 DXFdata dt;
-                int num1 = -1, num2 = -1;
+                int iNearStart = -1, iNearEnd = -1;
                 float n1 = float.MaxValue, n2 = float.MaxValue, nn1 = float.MaxValue, nn2 = float.MaxValue;
                 float swapAngle;
 
@@ -1687,32 +1687,32 @@ namespace SOLBENEX
                                 {
                                     // r and s set here are replaced further down once the start
                                     // segment is chosen.
-                                    num1 = i2; nn1 = n1; r = dt.ex; s = dt.ey;
+                                    iNearStart = i2; nn1 = n1; r = dt.ex; s = dt.ey;
                                 }
                                 if (n2 < nn2)
                                 {
-                                    num2 = i2; nn2 = n2; r = dt.sx; s = dt.sy;
+                                    iNearEnd = i2; nn2 = n2; r = dt.sx; s = dt.sy;
                                 }
                             }
                             if (nn1 <= nn2)
                             {
-                                p = DXFdataList[num1].sx;
-                                q = DXFdataList[num1].sy;
+                                p = DXFdataList[iNearStart].sx;
+                                q = DXFdataList[iNearStart].sy;
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num1];
+                                dt = DXFdataList[iNearStart];
                                 if (dt.lac == 0) dt.lac = 1;
                                 r = dt.ex; s = dt.ey;
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num1);
+                                DXFdataList.RemoveAt(iNearStart);
                             }
                             else
                             {
-                                p = DXFdataList[num2].ex;
-                                q = DXFdataList[num2].ey;
+                                p = DXFdataList[iNearEnd].ex;
+                                q = DXFdataList[iNearEnd].ey;
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num2];
+                                dt = DXFdataList[iNearEnd];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
                                 else if (dt.lac > 1)
@@ -1725,7 +1725,7 @@ namespace SOLBENEX
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num2);
+                                DXFdataList.RemoveAt(iNearEnd);
                             }
                             zen = false;
                         }
@@ -1781,37 +1781,37 @@ namespace SOLBENEX
                                 n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
-                                    num1 = i2; nn1 = n1;
+                                    iNearStart = i2; nn1 = n1;
                                 }
 
                                 if (n2 < nn2)
                                 {
-                                    num2 = i2; nn2 = n2;
+                                    iNearEnd = i2; nn2 = n2;
                                 }
                             }
 
                             //計算の為の最初の点を選択
                             if (nn1 <= nn2)
                             {
-                                p = DXFdataList_c[num1].sx;
-                                q = DXFdataList_c[num1].sy;
+                                p = DXFdataList_c[iNearStart].sx;
+                                q = DXFdataList_c[iNearStart].sy;
 
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList_c[num1];
+                                dt = DXFdataList_c[iNearStart];
                                 if (dt.lac == 0) dt.lac = 1;
                                 r = dt.ex; s = dt.ey;
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList_c.RemoveAt(num1);
+                                DXFdataList_c.RemoveAt(iNearStart);
                             }
                             else
                             {
-                                p = DXFdataList_c[num2].ex;
-                                q = DXFdataList_c[num2].ey;
+                                p = DXFdataList_c[iNearEnd].ex;
+                                q = DXFdataList_c[iNearEnd].ey;
 
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList_c[num2];
+                                dt = DXFdataList_c[iNearEnd];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
                                 else if (dt.lac > 1)
@@ -1822,7 +1822,7 @@ namespace SOLBENEX
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList_c.RemoveAt(num2);
+                                DXFdataList_c.RemoveAt(iNearEnd);
                             }
 
                             zen = false;
@@ -1881,36 +1881,36 @@ namespace SOLBENEX
                                 n1 = Vector2points(dt.sx, dt.sy, t, x); n2 = Vector2points(dt.ex, dt.ey, t, x);
                                 if (n1 < nn1)
                                 {
-                                    num1 = i2; nn1 = n1;
+                                    iNearStart = i2; nn1 = n1;
                                 }
 
                                 if (n2 < nn2)
                                 {
-                                    num2 = i2; nn2 = n2;
+                                    iNearEnd = i2; nn2 = n2;
                                 }
                             }
 
                             //計算の為の最初の点を選択
                             if (nn1 <= nn2)
                             {
-                                p = DXFdataList[num1].sx;
-                                q = DXFdataList[num1].sy;
+                                p = DXFdataList[iNearStart].sx;
+                                q = DXFdataList[iNearStart].sy;
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num1];
+                                dt = DXFdataList[iNearStart];
                                 if (dt.lac == 0) dt.lac = 1;
                                 r = dt.ex; s = dt.ey;
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num1);
+                                DXFdataList.RemoveAt(iNearStart);
                             }
                             else
                             {
-                                p = DXFdataList[num2].ex;
-                                q = DXFdataList[num2].ey;
+                                p = DXFdataList[iNearEnd].ex;
+                                q = DXFdataList[iNearEnd].ey;
 
                                 dt = new DXFdata(0, t, x, p, q, 0, 0, 0, 0, 0);
                                 LdxfOffsetA.Add(dt);
-                                dt = DXFdataList[num2];
+                                dt = DXFdataList[iNearEnd];
                                 r = dt.sx; s = dt.sy;
                                 if (dt.lac == 0) dt.lac = 1;
                                 else if (dt.lac > 1)
@@ -1921,7 +1921,7 @@ namespace SOLBENEX
 
                                 dt = new DXFdata(dt.lac, dt.ex, dt.ey, dt.sx, dt.sy, dt.cx, dt.cy, dt.r, dt.ea, dt.sa);
                                 LdxfOffsetA.Add(dt);
-                                DXFdataList.RemoveAt(num2);
+                                DXFdataList.RemoveAt(iNearEnd);
                             }
 
                             zen = false;
