@@ -674,7 +674,7 @@ namespace SOLBENEX
                         OffsetLine(DXFdataList4[1].sx, DXFdataList4[1].sy, DXFdataList4[1].ex, DXFdataList4[1].ey, dCAM_Err, out i, out j, out k, out l);
                         resultB = FindLLIntersection(q, r, s, t, i, j, k, l);
                         kA = resultB;
-                        y += string.Format("G00X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y) + "\r\n";
+                        y += string.Format("G00X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y) + "\r\n";
                     }
                     else if (DXFdataList4[DXFdataList4.Count - 1].lac > 1 && DXFdataList4[1].lac == 0)
                     {
@@ -696,7 +696,7 @@ namespace SOLBENEX
                             return;
                         }
 
-                        y += string.Format("G00X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y) + "\r\n";
+                        y += string.Format("G00X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y) + "\r\n";
                     }
                     else if (DXFdataList4[DXFdataList4.Count - 1].lac == 0 && DXFdataList4[1].lac > 1)
                     {
@@ -717,7 +717,7 @@ namespace SOLBENEX
                             return;
                         }
 
-                        y += string.Format("G00X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y) + "\r\n";
+                        y += string.Format("G00X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y) + "\r\n";
                     }
                     else
                     {
@@ -736,7 +736,7 @@ namespace SOLBENEX
                             return;
                         }
 
-                        y += string.Format("G00X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y) + "\r\n";
+                        y += string.Format("G00X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y) + "\r\n";
                     }
 
                     Vector2? lastPoint = kA;
@@ -777,7 +777,7 @@ namespace SOLBENEX
                             else
                             {
                                 resultB = FindLLIntersection(p, q, r, s, i, j, k, l);
-                                y += string.Format("G01X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y) + string.Format("F{0}", pmax_OL) + "\r\n";
+                                y += string.Format("G01X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y) + string.Format("F{0}", pmax_OL) + "\r\n";
                             }
 
                             // Straight segments store zero radius and angles so that the display
@@ -805,7 +805,7 @@ namespace SOLBENEX
                                 return;
                             }
 
-                            y += "G01" + string.Format("X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y) + string.Format("F{0}", pmax_OL) + "\r\n";
+                            y += "G01" + string.Format("X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y) + string.Format("F{0}", pmax_OL) + "\r\n";
 
                             m = 0; n = 0; l = 0;
                         }
@@ -827,7 +827,7 @@ namespace SOLBENEX
                                 return;
                             }
 
-                            y += string.Format("G0") + DXFdataList4[j2].lac.ToString() + string.Format("X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y)
+                            y += string.Format("G0") + DXFdataList4[j2].lac.ToString() + string.Format("X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y)
                                 + ((float)(DXFdataList4[j2].cx - lastPoint.Value.X) != 0.0f ? string.Format("I{0:0.0##}", (float)(DXFdataList4[j2].cx - lastPoint.Value.X)) : "")
                                 + ((float)(DXFdataList4[j2].cy - lastPoint.Value.Y) != 0.0f ? string.Format("J{0:0.0##}", (float)(DXFdataList4[j2].cy - lastPoint.Value.Y)) : "")
                                 + string.Format("F{0}", pmax_OL) + "\r\n";
@@ -863,7 +863,7 @@ namespace SOLBENEX
                                 return;
                             }
 
-                            y += "G0" + DXFdataList4[j2].lac.ToString() + string.Format("X{0:0.0##}", (float)resultB.Value.X) + string.Format("Y{0:0.0##}", (float)resultB.Value.Y)
+                            y += "G0" + DXFdataList4[j2].lac.ToString() + string.Format("X{0:0.0##}", resultB.Value.X) + string.Format("Y{0:0.0##}", resultB.Value.Y)
                                 + ((float)(DXFdataList4[j2].cx - lastPoint.Value.X) != 0.0f ? string.Format("I{0:0.0##}", (float)(DXFdataList4[j2].cx - lastPoint.Value.X)) : "")
                                 + ((float)(DXFdataList4[j2].cy - lastPoint.Value.Y) != 0.0f ? string.Format("J{0:0.0##}", (float)(DXFdataList4[j2].cy - lastPoint.Value.Y)) : "")
                                 + string.Format("F{0}", pmax_OL) + "\r\n";
@@ -893,13 +893,13 @@ namespace SOLBENEX
                     // to kA.
                     if (DXFdataList4[DXFdataList4.Count - 1].lac == 0)
                     {
-                        y += string.Format("G01X{0:0.0##}", (float)kA.Value.X) + string.Format("Y{0:0.0##}", (float)kA.Value.Y) + "\r\n";
+                        y += string.Format("G01X{0:0.0##}", kA.Value.X) + string.Format("Y{0:0.0##}", kA.Value.Y) + "\r\n";
                         m = 0; n = 0; l = 0;
                         j = 0; k = 0;
                     }
                     else
                     {
-                        y += string.Format("G0") + DXFdataList4[DXFdataList4.Count - 1].lac.ToString() + string.Format("X{0:0.0##}", (float)kA.Value.X) + string.Format("Y{0:0.0##}", (float)kA.Value.Y)
+                        y += string.Format("G0") + DXFdataList4[DXFdataList4.Count - 1].lac.ToString() + string.Format("X{0:0.0##}", kA.Value.X) + string.Format("Y{0:0.0##}", kA.Value.Y)
                             + ((float)(DXFdataList4[DXFdataList4.Count - 1].cx - lastPoint.Value.X) != 0.0f ? string.Format("I{0:0.0##}", (float)(DXFdataList4[DXFdataList4.Count - 1].cx - lastPoint.Value.X)) : "")
                             + ((float)(DXFdataList4[DXFdataList4.Count - 1].cy - lastPoint.Value.Y) != 0.0f ? string.Format("J{0:0.0##}", (float)(DXFdataList4[DXFdataList4.Count - 1].cy - lastPoint.Value.Y)) : "") + "\r\n";
                         m = (float)(Math.Atan2(lastPoint.Value.Y - DXFdataList4[DXFdataList4.Count - 1].cy, lastPoint.Value.X - DXFdataList4[DXFdataList4.Count - 1].cx) * 180 / Math.PI);
