@@ -114,10 +114,10 @@ namespace SOLBENEX
                         GL.Vertex3((float)(radi * Math.Cos(0.174533 * (i + 1)) + aa) * 0.01f, (float)(radi * Math.Sin(0.174533 * (i + 1)) + bb) * 0.01f, 0.00f);
                         // These pairs add the horizontal and vertical diameters, which mark the
                         // circle's centre with a cross.
-                        GL.Vertex3((float)(aa + radi) * 0.01f, (float)(bb) * 0.01f, 0.00f);
-                        GL.Vertex3((float)(aa - radi) * 0.01f, (float)(bb) * 0.01f, 0.00f);
-                        GL.Vertex3((float)(aa) * 0.01f, (float)(bb + radi) * 0.01f, 0.00f);
-                        GL.Vertex3((float)(aa) * 0.01f, (float)(bb - radi) * 0.01f, 0.00f);
+                        GL.Vertex3((aa + radi) * 0.01f, bb * 0.01f, 0.00f);
+                        GL.Vertex3((aa - radi) * 0.01f, bb * 0.01f, 0.00f);
+                        GL.Vertex3(aa * 0.01f, (bb + radi) * 0.01f, 0.00f);
+                        GL.Vertex3(aa * 0.01f, (bb - radi) * 0.01f, 0.00f);
                     }
                     GL.End();
 
@@ -152,8 +152,8 @@ namespace SOLBENEX
                     a = Math.Abs((float)item.EndPoint.X) <= 0.000001f ? 0.0f : (float)item.EndPoint.X;
                     b = Math.Abs((float)item.EndPoint.Y) <= 0.000001f ? 0.0f : (float)item.EndPoint.Y;
 
-                    GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                    GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                    GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                    GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                 }
 
                 //ファイル上の全ての要素のARCについて
@@ -269,8 +269,8 @@ namespace SOLBENEX
                         {
                             if (bClosedFlg)
                             {
-                                GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                                GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                                GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                                GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                             }
                             else
                             {
@@ -280,8 +280,8 @@ namespace SOLBENEX
                                 // draw every segment.
                                 if (k < item.Vertexes.Count - 1)
                                 {
-                                    GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                                    GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                                    GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                                    GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                                 }
                             }
 
@@ -432,8 +432,8 @@ namespace SOLBENEX
                         b = Math.Abs((float)endPoint.Y) <= 0.000001f ? 0.0f : (float)endPoint.Y;
 
                         // ラインを描く
-                        GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                        GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                        GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                        GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                     }
                 }
 
@@ -544,8 +544,8 @@ namespace SOLBENEX
                 a += x_min;
                 b += y_min;
 
-                GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
             }
 
             // ファイル内の全てのArcObjectを座標変換し、その座標で全て白色で描く
@@ -703,16 +703,16 @@ namespace SOLBENEX
                     {
                         if (bClosedFlg)
                         {
-                            GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                            GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                            GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                            GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                         }
                         else
                         {
                             // 開いたポリラインでは始点へ戻る線を描かない
                             if (k < item.Vertexes.Count - 1)
                             {
-                                GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                                GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                                GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                                GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                             }
                         }
 
@@ -840,8 +840,8 @@ namespace SOLBENEX
                     b += y_min;
 
                     // ラインを描く
-                    GL.Vertex3((float)x * 0.01f, (float)yMin * 0.01f, 0.00f);
-                    GL.Vertex3((float)a * 0.01f, (float)b * 0.01f, 0.00f);
+                    GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                    GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                 }
             }
 
