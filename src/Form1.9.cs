@@ -467,8 +467,8 @@ namespace SOLBENEX
                     // values of the samples are dropped.
                     if (!p1.Equals(p2))
                     {
-                        GL.Vertex3((double)((sz + sasZ) * 0.01f), (p1.X + sasX) * 0.01f, (p1.Y + asiY) * 0.01f);
-                        GL.Vertex3((double)((ez + sasZ) * 0.01f), (p2.X + sasX) * 0.01f, (p2.Y + asiY) * 0.01f);
+                        GL.Vertex3((sz + sasZ) * 0.01f, (p1.X + sasX) * 0.01f, (p1.Y + asiY) * 0.01f);
+                        GL.Vertex3((ez + sasZ) * 0.01f, (p2.X + sasX) * 0.01f, (p2.Y + asiY) * 0.01f);
                     }
                 }
             }
