@@ -192,8 +192,7 @@ namespace SOLBENEX
                 sy = ceny + rad * (float)Math.Sin(0 * Math.PI / 180);
                 // A full circle is drawn as 36 chords of 10 degrees starting at angle 0; the last
                 // chord ends at 360 degrees, which meets the first point.
-                i = 0;
-                for (; i < 36; i++)
+                for (i = 0; i < 36; i++)
                 {
                     GL.Vertex3((ez + sasZ) * 0.01f, ((float)(rad * Math.Cos(0.1745329f * i)) + cenx + sasX) * 0.01f, ((float)(rad * Math.Sin(0.1745329f * i)) + ceny + asiY) * 0.01f);
                     GL.Vertex3((ez + sasZ) * 0.01f, ((float)(rad * Math.Cos(0.1745329f * (i + 1))) + cenx + sasX) * 0.01f, ((float)(rad * Math.Sin(0.1745329f * (i + 1))) + ceny + asiY) * 0.01f);
