@@ -217,8 +217,8 @@ namespace SOLBENEX
             
             float x_work, y_work, k_work;
 
-            int int_G90, int_G0, int_G1, int_Y, int_Z, int_R, i_h, j_h, k_h;
-            string dli_F;
+            int int_paren, int_G, int_X, int_Y, int_Z, int_R, i_h, j_h, k_h;
+            string comment;
 
             float cir_x = 0, i_std = 0, j_std = 0, k_std = 0;
 
@@ -257,7 +257,7 @@ namespace SOLBENEX
                         // closing parenthesis, which the default case then steps over, or at
                         // the end of the text when the comment is never closed.
                         case "(":
-                            int_G90 = cnt_str_p;
+                            int_paren = cnt_str_p;
                             cnt_str_p += 1;
                             path = Mid(ill, cnt_str_p + 1, 1);
                             while (path != ")" && path != "")
@@ -265,7 +265,7 @@ namespace SOLBENEX
                                 cnt_str_p += 1;
                                 path = Mid(ill, cnt_str_p + 1, 1);
                             }
-                            dli_F = Mid(ill, int_G90 + 2, cnt_str_p - int_G90 - 1);
+                            comment = Mid(ill, int_paren + 2, cnt_str_p - int_paren - 1);
                             break;
 
                         case "絶":
@@ -279,7 +279,7 @@ namespace SOLBENEX
                             path = Mid(ill, cnt_str_p + 1, 1);
                             break;
                         case "G":
-                            int_G0 = cnt_str_p;
+                            int_G = cnt_str_p;
                             cnt_str_p += 1;
                             path = Mid(ill, cnt_str_p + 1, 1);
                             // The scan consumes digits only. The number between the letter and the
@@ -291,14 +291,14 @@ namespace SOLBENEX
                             }
                             // Only G0 to G3 change the move type. Any other G number keeps the
                             // previous one, because move types are modal across blocks.
-                            int_check_G0_G1 = int.Parse(Mid(ill, int_G0 + 2, cnt_str_p - int_G0 - 1));
+                            int_check_G0_G1 = int.Parse(Mid(ill, int_G + 2, cnt_str_p - int_G - 1));
                             if (int_check_G0_G1 == 0) G0orG1 = 0;
                             else if (int_check_G0_G1 == 1) G0orG1 = 1;
                             else if (int_check_G0_G1 == 2) G0orG1 = 2;
                             else if (int_check_G0_G1 == 3) G0orG1 = 3;
                             break;
                         case "X":
-                            int_G1 = cnt_str_p;
+                            int_X = cnt_str_p;
                             cnt_str_p += 1;
                             path = Mid(ill, cnt_str_p + 1, 1);
                             // Coordinate values accept digits, a point and a minus sign. Whatever
@@ -311,14 +311,14 @@ namespace SOLBENEX
                             if (abs_inc == 0)
                             {
                                 arr_G0_x_y_z[0, 1, 2] = arr_G0_x_y_z[1, 1, 2];
-                                arr_G0_x_y_z[1, 1, 2] = float.Parse(Mid(ill, int_G1 + 2, cnt_str_p - int_G1 - 1));
+                                arr_G0_x_y_z[1, 1, 2] = float.Parse(Mid(ill, int_X + 2, cnt_str_p - int_X - 1));
                             }
                             else
                             {
                                 arr_G0_x_y_z[0, 1, 2] = arr_G0_x_y_z[1, 1, 2];
                                 // In incremental mode the parsed value is added to the previous
                                 // position. In absolute mode it replaces that position.
-                                arr_G0_x_y_z[1, 1, 2] = arr_G0_x_y_z[0, 1, 2] + float.Parse(Mid(ill, int_G1 + 2, cnt_str_p - int_G1 - 1));
+                                arr_G0_x_y_z[1, 1, 2] = arr_G0_x_y_z[0, 1, 2] + float.Parse(Mid(ill, int_X + 2, cnt_str_p - int_X - 1));
                             }
                             i_n_x = 1;
                             break;
