@@ -51,7 +51,7 @@ namespace LGrbl.Tests
                 if (name != null) name.Text = path;
                 else messages++;
                 // Clicked after this tick returns, as the save dialog asks its overwrite question inside the click.
-                var ok = (IButtonControl)box.AcceptButton ?? Descendants(box).OfType<Button>().First();
+                var ok = box.AcceptButton ?? Descendants(box).OfType<Button>().First();
                 box.BeginInvoke((MethodInvoker)ok.PerformClick);
             };
             using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
