@@ -111,22 +111,22 @@ namespace SOLBENEX {
                         // Each vertex is centre + r4·(cos a, sin a) with a in radians, where
                         // 0.1745329 rad is 10°; sin feeds GL X (drawing Y) and cos feeds GL Z
                         // (drawing X), the same swap as for lines.
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f)) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + r2 + d1tDxfX) * 0.01f);
                         // Step i1 draws start + 10°·i1 to start + 10°·(i1+1); when the loop exits,
                         // i1 equals z, which the closing segment relies on.
                         for (i1 = 1; i1 < z; i1++) {
-                            GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r2 + d1tDxfX) * 0.01f);
-                            GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + r2 + d1tDxfX) * 0.01f);
+                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
+                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r2 + d1tDxfX) * 0.01f);
                         }
                         // The closing segment runs from the last whole step to the exact end
                         // angle. For 0° to 95°, the first pair and the loop give 0–10 through
                         // 80–90, and this pair gives 90–95.
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
                     } else {
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
                     }
                 } else {
                     // Wraparound sweep: start 350° and end 20° give 360 - 350 + 20 = 30°, so z =
@@ -135,18 +135,18 @@ namespace SOLBENEX {
                     // steps.
                     z = (int)((360.0f - r5 + r6) / 10.0f);
                     if (z != 0) {
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f)) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + r2 + d1tDxfX) * 0.01f);
                         for (i1 = 1; i1 < z; i1++) {
-                            GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r2 + d1tDxfX) * 0.01f);
-                            GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + r2 + d1tDxfX) * 0.01f);
+                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
+                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r2 + d1tDxfX) * 0.01f);
                         }
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
                     } else {
                         // A wraparound sweep under 10° is drawn as one chord from start to end.
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
                     }
                 }
             }
@@ -163,8 +163,8 @@ namespace SOLBENEX {
                 // z runs from 0 to 35 at 10° per chord; the last chord ends at 360°, which
                 // coincides with the first vertex, so the outline closes.
                 for (z = 0; z < 36; ++z) {
-                    GL.Vertex3((r4 * (float)System.Math.Sin((double)(0.1745329f * z)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(0.1745329f * z)) + r2 + d1tDxfX) * 0.01f);
-                    GL.Vertex3((r4 * (float)System.Math.Sin((double)(0.1745329f * (z + 1))) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos((double)(0.1745329f * (z + 1))) + r2 + d1tDxfX) * 0.01f);
+                    GL.Vertex3((r4 * (float)System.Math.Sin(0.1745329f * z) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(0.1745329f * z) + r2 + d1tDxfX) * 0.01f);
+                    GL.Vertex3((r4 * (float)System.Math.Sin(0.1745329f * (z + 1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(0.1745329f * (z + 1)) + r2 + d1tDxfX) * 0.01f);
                 }
             }
 
@@ -274,35 +274,35 @@ namespace SOLBENEX {
                         if (r5 < r6) {
                             z = (int)((r6 - r5) / 10.0f); // 10°/点
                             if (z != 0) {
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f)) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + ox + d1tDxfX) * 0.01f);
                                 for (i1 = 1; i1 < z; i1++) {
-                                    GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + ox + d1tDxfX) * 0.01f);
-                                    GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + ox + d1tDxfX) * 0.01f);
                                 }
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             } else {
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             }
                         } else {
                             // Wraparound sweep through 0°; for example a half circle from 270° to
                             // 90° gives 360 - 270 + 90 = 180° and z = 18.
                             z = (int)((360.0f - r5 + r6) / 10.0f);
                             if (z != 0) {
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f)) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + ox + d1tDxfX) * 0.01f);
                                 for (i1 = 1; i1 < z; i1++) {
-                                    GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + ox + d1tDxfX) * 0.01f);
-                                    GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1))) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + ox + d1tDxfX) * 0.01f);
                                 }
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f + 0.1745329f * i1)) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             } else {
                                 // Sweeps below 10° become a single chord.
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r5 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r5 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin((double)(r6 * 3.14159f / 180f)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos((double)(r6 * 3.14159f / 180f)) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             }
                         }
                     }
