@@ -362,7 +362,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_NX.Text = "-50";
-                        XYZmin.x = -(float)(0.5d);
+                        XYZmin.x = -0.5f;
                     }
 
                     try
@@ -372,7 +372,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_NY.Text = "-50";
-                        XYZmin.y = -(float)(0.5d);
+                        XYZmin.y = -0.5f;
                     }
 
                     try
@@ -382,7 +382,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_NZ.Text = "-50";
-                        XYZmin.z = -(float)(0.5d);
+                        XYZmin.z = -0.5f;
                     }
 
                     // The max defaults of 50 pair with the min defaults of −50, so fully reset
@@ -394,7 +394,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_PX.Text = "50";
-                        XYZmax.x = (float)(0.5d);
+                        XYZmax.x = 0.5f;
                     }
                     try
                     {
@@ -403,7 +403,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_PY.Text = "50";
-                        XYZmax.y = (float)(0.5d);
+                        XYZmax.y = 0.5f;
                     }
                     try
                     {
@@ -412,7 +412,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_PZ.Text = "50";
-                        XYZmax.z = (float)(0.5d);
+                        XYZmax.z = 0.5f;
                     }
                 }
                 else if (Properties.Settings.Default.D_F3TabStock == 1)
@@ -529,7 +529,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_PX2.Text = "50";
-                        XYZmax.x = (float)(0.5d);
+                        XYZmax.x = 0.5f;
                     }
                     try
                     {
@@ -538,7 +538,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_PY2.Text = "50";
-                        XYZmax.y = (float)(0.5d);
+                        XYZmax.y = 0.5f;
                     }
                     try
                     {
@@ -547,7 +547,7 @@ namespace SOLBENEX
                     catch
                     {
                         form3.F3_TB_PZ2.Text = "50";
-                        XYZmax.z = (float)(0.5d);
+                        XYZmax.z = 0.5f;
                     }
 
                     // The min corner is the max corner minus the size. With the defaults, max 50
