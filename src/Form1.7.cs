@@ -48,9 +48,9 @@ namespace SOLBENEX
             float x_min = 0.0f;
             float y_min = 0.0f;
             // Shared scratch values: aa, bb and radi hold a centre and radius, a1 and a2 hold
-            // start and end angles in degrees, and x, yMin, a, b hold the two end points of the
+            // start and end angles in degrees, and x, y, a, b hold the two end points of the
             // segment being emitted.
-            float x, yMin, aa, bb, radi, a1, a2, a, b;
+            float x, y, aa, bb, radi, a1, a2, a, b;
             // mFlg becomes true only after an origin circle has been drawn, and it alone decides
             // whether the red pass runs.
             bool mFlg = false;
@@ -89,7 +89,7 @@ namespace SOLBENEX
                 radi = Math.Abs((float)item.Radius) <= 0.000001f ? 0.0f : (float)item.Radius;
                 //座標変換
                 x = aa + (radi * (float)Math.Cos(0 * (Math.PI / 180)));
-                yMin = bb + (radi * (float)Math.Sin(0 * (Math.PI / 180)));
+                y = bb + (radi * (float)Math.Sin(0 * (Math.PI / 180)));
                 //原点表示がオン且つLayer名に原点名を含めば描画
                 if (Properties.Settings.Default.D_F2OriginCheck && item.Layer.Name.Contains(Properties.Settings.Default.D_tOriginName))
                 {
@@ -148,11 +148,11 @@ namespace SOLBENEX
                     // residue such as -3e-7 is drawn as 0. The same rule is applied to every value
                     // read from the file.
                     x = Math.Abs((float)item.StartPoint.X) <= 0.000001f ? 0.0f : (float)item.StartPoint.X;
-                    yMin = Math.Abs((float)item.StartPoint.Y) <= 0.000001f ? 0.0f : (float)item.StartPoint.Y;
+                    y = Math.Abs((float)item.StartPoint.Y) <= 0.000001f ? 0.0f : (float)item.StartPoint.Y;
                     a = Math.Abs((float)item.EndPoint.X) <= 0.000001f ? 0.0f : (float)item.EndPoint.X;
                     b = Math.Abs((float)item.EndPoint.Y) <= 0.000001f ? 0.0f : (float)item.EndPoint.Y;
 
-                    GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                    GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                     GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                 }
 
@@ -169,12 +169,12 @@ namespace SOLBENEX
 
                     //円中のLINEのStart座標とEnd座標を求める
                     x = aa + (radi * (float)Math.Cos(a1 * Math.PI / 180));
-                    yMin = bb + (radi * (float)Math.Sin(a1 * Math.PI / 180));
+                    y = bb + (radi * (float)Math.Sin(a1 * Math.PI / 180));
                     a = aa + (radi * (float)Math.Cos(a2 * Math.PI / 180));
                     b = bb + (radi * (float)Math.Sin(a2 * Math.PI / 180));
 
                     x = Math.Abs(x) <= 0.000001f ? 0.0f : x;
-                    yMin = Math.Abs(yMin) <= 0.000001f ? 0.0f : yMin;
+                    y = Math.Abs(y) <= 0.000001f ? 0.0f : y;
                     a = Math.Abs(a) <= 0.000001f ? 0.0f : a;
                     b = Math.Abs(b) <= 0.000001f ? 0.0f : b;
 
@@ -260,7 +260,7 @@ namespace SOLBENEX
                         var nextVertex = item.Vertexes[(k + 1) % item.Vertexes.Count]; // 次の頂点
 
                         x = Math.Abs((float)vertex.Position.X) <= 0.000001f ? 0.0f : (float)vertex.Position.X;
-                        yMin = Math.Abs((float)vertex.Position.Y) <= 0.000001f ? 0.0f : (float)vertex.Position.Y;
+                        y = Math.Abs((float)vertex.Position.Y) <= 0.000001f ? 0.0f : (float)vertex.Position.Y;
                         a = Math.Abs((float)nextVertex.Position.X) <= 0.000001f ? 0.0f : (float)nextVertex.Position.X;
                         b = Math.Abs((float)nextVertex.Position.Y) <= 0.000001f ? 0.0f : (float)nextVertex.Position.Y;
 
@@ -269,7 +269,7 @@ namespace SOLBENEX
                         {
                             if (bClosedFlg)
                             {
-                                GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                                GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                                 GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                             }
                             else
@@ -280,7 +280,7 @@ namespace SOLBENEX
                                 // draw every segment.
                                 if (k < item.Vertexes.Count - 1)
                                 {
-                                    GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                                    GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                                     GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                                 }
                             }
@@ -293,7 +293,7 @@ namespace SOLBENEX
                             // A non-zero bulge makes the segment an arc. bulgeDist is the chord
                             // length d, and bulgeChord is |bulge|·d/2, the height of the arc above
                             // the chord.
-                            double bulgeDist = Math.Sqrt(Math.Pow(a - x, 2) + Math.Pow(b - yMin, 2));
+                            double bulgeDist = Math.Sqrt(Math.Pow(a - x, 2) + Math.Pow(b - y, 2));
                             double bulgeChord = Math.Abs(bulge) * bulgeDist / 2;
                             // The radius follows from chord and height: r = d²/(8h) + h/2. From
                             // (0,0) to (10,0) with bulge 0.5, d = 10, h = 2.5 and r = 100/20 +
@@ -302,12 +302,12 @@ namespace SOLBENEX
 
                             // The centre lies on the perpendicular through the chord's midpoint
                             // (aa2, bb2). aaa and bbb are the unit vector to the left of the
-                            // chord, (-(b - yMin), a - x)/d, scaled by the centre's distance from
+                            // chord, (-(b - y), a - x)/d, scaled by the centre's distance from
                             // the chord, √(r² - (d/2)²), taken as 0 where r, rounded to float,
                             // falls just under d/2 (a half circle).
                             double aa2 = (x + a) / 2;
-                            double bb2 = (yMin + b) / 2;
-                            double aaa = -(b - yMin) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
+                            double bb2 = (y + b) / 2;
+                            double aaa = -(b - y) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
                             double bbb = (a - x) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
 
                             // pMove chooses the side. A positive bulge puts the centre left of the
@@ -327,9 +327,9 @@ namespace SOLBENEX
                             if (bulge < 0)
                             {
                                 float temp = x;
-                                float temp2 = yMin;
+                                float temp2 = y;
                                 x = a;
-                                yMin = b;
+                                y = b;
                                 a = temp;
                                 b = temp2;
                             }
@@ -337,7 +337,7 @@ namespace SOLBENEX
                             // Atan2 returns angles from -180 to 180 degrees; negative ones get 360
                             // added so both angles fall in 0..360. In the example the start is at
                             // 216.87° and the end at 323.13°, a span of 106.26° that gives m = 10.
-                            double theta_start = Math.Atan2(yMin - bb, x - aa);
+                            double theta_start = Math.Atan2(y - bb, x - aa);
                             double theta_end = Math.Atan2(b - bb, a - aa);
 
                             a1 = (float)(theta_start * (180 / Math.PI));
@@ -427,12 +427,12 @@ namespace SOLBENEX
 
                         // 座標を取得して正規化（計算誤差対策）
                         x = Math.Abs((float)startPoint.X) <= 0.000001f ? 0.0f : (float)startPoint.X;
-                        yMin = Math.Abs((float)startPoint.Y) <= 0.000001f ? 0.0f : (float)startPoint.Y;
+                        y = Math.Abs((float)startPoint.Y) <= 0.000001f ? 0.0f : (float)startPoint.Y;
                         a = Math.Abs((float)endPoint.X) <= 0.000001f ? 0.0f : (float)endPoint.X;
                         b = Math.Abs((float)endPoint.Y) <= 0.000001f ? 0.0f : (float)endPoint.Y;
 
                         // ラインを描く
-                        GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                        GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                         GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                     }
                 }
@@ -532,7 +532,7 @@ namespace SOLBENEX
             foreach (var item in loaded_doc.Entities.Lines)
             {
                 x = Math.Abs((float)item.StartPoint.X) <= 0.000001f ? 0.0f : (float)item.StartPoint.X;
-                yMin = Math.Abs((float)item.StartPoint.Y) <= 0.000001f ? 0.0f : (float)item.StartPoint.Y;
+                y = Math.Abs((float)item.StartPoint.Y) <= 0.000001f ? 0.0f : (float)item.StartPoint.Y;
                 a = Math.Abs((float)item.EndPoint.X) <= 0.000001f ? 0.0f : (float)item.EndPoint.X;
                 b = Math.Abs((float)item.EndPoint.Y) <= 0.000001f ? 0.0f : (float)item.EndPoint.Y;
 
@@ -540,11 +540,11 @@ namespace SOLBENEX
                 x += x_min;
                 // With the origin at (120, 45), a line from (120, 45) to (220, 45) becomes (0, 0)
                 // to (100, 0) and is sent to GL as (0, 0) to (1, 0).
-                yMin += y_min;
+                y += y_min;
                 a += x_min;
                 b += y_min;
 
-                GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                 GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
             }
 
@@ -560,12 +560,12 @@ namespace SOLBENEX
 
                 //円中のLINEのStart座標とEnd座標を求める
                 x = aa + (radi * (float)Math.Cos(a1 * Math.PI / 180));
-                yMin = bb + (radi * (float)Math.Sin(a1 * Math.PI / 180));
+                y = bb + (radi * (float)Math.Sin(a1 * Math.PI / 180));
                 a = aa + (radi * (float)Math.Cos(a2 * Math.PI / 180));
                 b = bb + (radi * (float)Math.Sin(a2 * Math.PI / 180));
 
                 x = Math.Abs(x) <= 0.000001f ? 0.0f : x;
-                yMin = Math.Abs(yMin) <= 0.000001f ? 0.0f : yMin;
+                y = Math.Abs(y) <= 0.000001f ? 0.0f : y;
                 a = Math.Abs(a) <= 0.000001f ? 0.0f : a;
                 b = Math.Abs(b) <= 0.000001f ? 0.0f : b;
 
@@ -643,7 +643,7 @@ namespace SOLBENEX
 
                 //円中のLINEのStart座標とEnd座標を求める
                 x = aa + (radi * (float)Math.Cos(0 * (Math.PI / 180)));
-                yMin = bb + (radi * (float)Math.Sin(0 * (Math.PI / 180)));
+                y = bb + (radi * (float)Math.Sin(0 * (Math.PI / 180)));
 
                 //座標変化処理を追加
                 aa += x_min;
@@ -686,7 +686,7 @@ namespace SOLBENEX
                     var nextVertex = item.Vertexes[(k + 1) % item.Vertexes.Count]; // 次の頂点
 
                     x = Math.Abs((float)vertex.Position.X) <= 0.000001f ? 0.0f : (float)vertex.Position.X;
-                    yMin = Math.Abs((float)vertex.Position.Y) <= 0.000001f ? 0.0f : (float)vertex.Position.Y;
+                    y = Math.Abs((float)vertex.Position.Y) <= 0.000001f ? 0.0f : (float)vertex.Position.Y;
                     a = Math.Abs((float)nextVertex.Position.X) <= 0.000001f ? 0.0f : (float)nextVertex.Position.X;
                     b = Math.Abs((float)nextVertex.Position.Y) <= 0.000001f ? 0.0f : (float)nextVertex.Position.Y;
 
@@ -694,7 +694,7 @@ namespace SOLBENEX
                     x += x_min;
                     // Both ends move by the same amount, so chord length, radius and angles are
                     // unchanged, and the centre computed below already comes out shifted.
-                    yMin += y_min;
+                    y += y_min;
                     a += x_min;
                     b += y_min;
 
@@ -703,7 +703,7 @@ namespace SOLBENEX
                     {
                         if (bClosedFlg)
                         {
-                            GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                            GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                             GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                         }
                         else
@@ -711,7 +711,7 @@ namespace SOLBENEX
                             // 開いたポリラインでは始点へ戻る線を描かない
                             if (k < item.Vertexes.Count - 1)
                             {
-                                GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                                GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                                 GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                             }
                         }
@@ -721,13 +721,13 @@ namespace SOLBENEX
                     {
                         // 円弧
                         double bulge = vertex.Bulge;
-                        double bulgeDist = Math.Sqrt(Math.Pow(a - x, 2) + Math.Pow(b - yMin, 2));
+                        double bulgeDist = Math.Sqrt(Math.Pow(a - x, 2) + Math.Pow(b - y, 2));
                         double bulgeChord = Math.Abs(bulge) * bulgeDist / 2;
                         radi = (float)(Math.Pow(bulgeDist, 2) / (8 * bulgeChord) + bulgeChord * 0.5);
 
                         double aa2 = (x + a) / 2;
-                        double bb2 = (yMin + b) / 2;
-                        double aaa = -(b - yMin) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
+                        double bb2 = (y + b) / 2;
+                        double aaa = -(b - y) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
                         double bbb = (a - x) * (Math.Sqrt(Math.Max(0, radi * radi - (bulgeDist / 2 * (bulgeDist / 2)))) / bulgeDist);
 
                         double pMove = (bulge < 0 ? -1 : 1);
@@ -740,14 +740,14 @@ namespace SOLBENEX
                         if (bulge < 0)
                         {
                             float temp = x;
-                            float temp2 = yMin;
+                            float temp2 = y;
                             x = a;
-                            yMin = b;
+                            y = b;
                             a = temp;
                             b = temp2;
                         }
 
-                        double theta_start = Math.Atan2(yMin - bb, x - aa);
+                        double theta_start = Math.Atan2(y - bb, x - aa);
                         double theta_end = Math.Atan2(b - bb, a - aa);
 
                         a1 = (float)(theta_start * (180 / Math.PI));
@@ -827,7 +827,7 @@ namespace SOLBENEX
 
                     // 座標を取得して正規化（計算誤差対策）
                     x = Math.Abs((float)startPoint.X) <= 0.000001f ? 0.0f : (float)startPoint.X;
-                    yMin = Math.Abs((float)startPoint.Y) <= 0.000001f ? 0.0f : (float)startPoint.Y;
+                    y = Math.Abs((float)startPoint.Y) <= 0.000001f ? 0.0f : (float)startPoint.Y;
                     a = Math.Abs((float)endPoint.X) <= 0.000001f ? 0.0f : (float)endPoint.X;
                     b = Math.Abs((float)endPoint.Y) <= 0.000001f ? 0.0f : (float)endPoint.Y;
 
@@ -835,12 +835,12 @@ namespace SOLBENEX
                     x += x_min;
                     // The offset is added after snapping, so a coordinate that snapped to 0
                     // becomes exactly x_min or y_min.
-                    yMin += y_min;
+                    y += y_min;
                     a += x_min;
                     b += y_min;
 
                     // ラインを描く
-                    GL.Vertex3(x * 0.01f, yMin * 0.01f, 0.00f);
+                    GL.Vertex3(x * 0.01f, y * 0.01f, 0.00f);
                     GL.Vertex3(a * 0.01f, b * 0.01f, 0.00f);
                 }
             }
