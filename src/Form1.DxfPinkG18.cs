@@ -66,13 +66,13 @@ namespace SOLBENEX {
 
             // Each line entity contributes exactly one segment from its start point to its end
             // point.
-            foreach (netDxf.Entities.Line r1 in lDXF.Entities.Lines) {
+            foreach (netDxf.Entities.Line line in lDXF.Entities.Lines) {
                 // Coordinates within 1e-6 of zero are snapped to exactly 0, which removes residues
                 // such as -1e-9.
-                x1 = (float)System.Math.Abs(r1.StartPoint.X) <= 0.000001f ? 0f : (float)r1.StartPoint.X;
-                y1 = (float)System.Math.Abs(r1.StartPoint.Y) <= 0.000001f ? 0f : (float)r1.StartPoint.Y;
-                x2 = (float)System.Math.Abs(r1.EndPoint.X) <= 0.000001f ? 0f : (float)r1.EndPoint.X;
-                y2 = (float)System.Math.Abs(r1.EndPoint.Y) <= 0.000001f ? 0f : (float)r1.EndPoint.Y;
+                x1 = (float)System.Math.Abs(line.StartPoint.X) <= 0.000001f ? 0f : (float)line.StartPoint.X;
+                y1 = (float)System.Math.Abs(line.StartPoint.Y) <= 0.000001f ? 0f : (float)line.StartPoint.Y;
+                x2 = (float)System.Math.Abs(line.EndPoint.X) <= 0.000001f ? 0f : (float)line.EndPoint.X;
+                y2 = (float)System.Math.Abs(line.EndPoint.Y) <= 0.000001f ? 0f : (float)line.EndPoint.Y;
 
                 // Axis mapping example: a start point (10, 20) with zero offsets becomes GL (0.2,
                 // 0, 0.1).
@@ -80,107 +80,107 @@ namespace SOLBENEX {
                 GL.Vertex3((y2 + d1tDxfY) * 0.01f, (z2 + d1tDxfZ) * 0.01f, (x2 + d1tDxfX) * 0.01f); // (X:Y軸 Y:Z軸 Z:X軸 / 0.01倍)
             }
 
-            foreach (netDxf.Entities.Arc r1 in lDXF.Entities.Arcs) {
-                // r2 and r3 are the centre, r4 is the radius, and r5 and r6 are the start and end
-                // angles in degrees; the arc is traced counter-clockwise from r5 to r6.
-                float r2 = (float)System.Math.Abs(r1.Center.X) <= 0.000001f ? 0f : (float)r1.Center.X;
-                float r3 = (float)System.Math.Abs(r1.Center.Y) <= 0.000001f ? 0f : (float)r1.Center.Y;
-                float r4 = (float)System.Math.Abs(r1.Radius) <= 0.000001f ? 0f : (float)r1.Radius;
-                float r5 = (float)System.Math.Abs(r1.StartAngle) <= 0.000001f ? 0f : (float)r1.StartAngle;
-                float r6 = (float)System.Math.Abs(r1.EndAngle) <= 0.000001f ? 0f : (float)r1.EndAngle;
+            foreach (netDxf.Entities.Arc arc in lDXF.Entities.Arcs) {
+                // The angles are in degrees; the arc is traced counter-clockwise from startAngle to
+                // endAngle.
+                float centerX = (float)System.Math.Abs(arc.Center.X) <= 0.000001f ? 0f : (float)arc.Center.X;
+                float centerY = (float)System.Math.Abs(arc.Center.Y) <= 0.000001f ? 0f : (float)arc.Center.Y;
+                float radius = (float)System.Math.Abs(arc.Radius) <= 0.000001f ? 0f : (float)arc.Radius;
+                float startAngle = (float)System.Math.Abs(arc.StartAngle) <= 0.000001f ? 0f : (float)arc.StartAngle;
+                float endAngle = (float)System.Math.Abs(arc.EndAngle) <= 0.000001f ? 0f : (float)arc.EndAngle;
 
-                x1 = r2 + r4 * (float)Math.Cos(r5 * Math.PI / 180.0);
-                y1 = r3 + r4 * (float)Math.Sin(r5 * Math.PI / 180.0);
-                x2 = r2 + r4 * (float)Math.Cos(r6 * Math.PI / 180.0);
-                y2 = r3 + r4 * (float)Math.Sin(r6 * Math.PI / 180.0);
+                x1 = centerX + radius * (float)Math.Cos(startAngle * Math.PI / 180.0);
+                y1 = centerY + radius * (float)Math.Sin(startAngle * Math.PI / 180.0);
+                x2 = centerX + radius * (float)Math.Cos(endAngle * Math.PI / 180.0);
+                y2 = centerY + radius * (float)Math.Sin(endAngle * Math.PI / 180.0);
 
                 x1 = System.Math.Abs(x1) <= 0.000001f ? 0f : x1;
                 y1 = System.Math.Abs(y1) <= 0.000001f ? 0f : y1;
                 x2 = System.Math.Abs(x2) <= 0.000001f ? 0f : x2;
                 y2 = System.Math.Abs(y2) <= 0.000001f ? 0f : y2;
 
-                // When the start angle is below the end angle, the sweep is r6 - r5; otherwise the
-                // arc crosses 0° and the else branch uses 360 - r5 + r6.
-                if (r5 < r6) {
+                // When the start angle is below the end angle, the sweep is endAngle - startAngle;
+                // otherwise the arc crosses 0° and the else branch uses 360 - startAngle + endAngle.
+                if (startAngle < endAngle) {
                     // z counts the whole 10° steps in the sweep; for example 0° to 95° gives z =
                     // 9.
-                    z = (int)((r6 - r5) / 10.0f); // 10°/点
+                    z = (int)((endAngle - startAngle) / 10.0f); // 10°/点
                     // A sweep under 10° gives z = 0 and is drawn as a single chord in the else
                     // branch.
                     if (z != 0) {
-                        // Each vertex is centre + r4·(cos a, sin a) with a in radians, where
+                        // Each vertex is centre + radius·(cos a, sin a) with a in radians, where
                         // 0.1745329 rad is 10°; sin feeds GL X (drawing Y) and cos feeds GL Z
                         // (drawing X), the same swap as for lines.
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f) + centerX + d1tDxfX) * 0.01f);
                         // Step i1 draws start + 10°·i1 to start + 10°·(i1+1); when the loop exits,
                         // i1 equals z, which the closing segment relies on.
                         for (i1 = 1; i1 < z; i1++) {
-                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
-                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r2 + d1tDxfX) * 0.01f);
+                            GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerX + d1tDxfX) * 0.01f);
+                            GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + centerX + d1tDxfX) * 0.01f);
                         }
                         // The closing segment runs from the last whole step to the exact end
                         // angle. For 0° to 95°, the first pair and the loop give 0–10 through
                         // 80–90, and this pair gives 90–95.
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerX + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
                     } else {
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
                     }
                 } else {
                     // Wraparound sweep: start 350° and end 20° give 360 - 350 + 20 = 30°, so z =
                     // 3. The vertices run through 360°, 370° and 380°, which sin and cos treat as
                     // 0°, 10° and 20°. Equal start and end angles give a full 360° sweep of 36
                     // steps.
-                    z = (int)((360.0f - r5 + r6) / 10.0f);
+                    z = (int)((360.0f - startAngle + endAngle) / 10.0f);
                     if (z != 0) {
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f) + centerX + d1tDxfX) * 0.01f);
                         for (i1 = 1; i1 < z; i1++) {
-                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
-                            GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + r2 + d1tDxfX) * 0.01f);
+                            GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerX + d1tDxfX) * 0.01f);
+                            GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + centerX + d1tDxfX) * 0.01f);
                         }
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + centerX + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
                     } else {
                         // A wraparound sweep under 10° is drawn as one chord from start to end.
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
-                        GL.Vertex3((r4 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + r2 + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
+                        GL.Vertex3((radius * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + centerX + d1tDxfX) * 0.01f);
                     }
                 }
             }
 
-            foreach (netDxf.Entities.Circle r1 in lDXF.Entities.Circles) {
+            foreach (netDxf.Entities.Circle circle in lDXF.Entities.Circles) {
                 // Circles use the same centre and radius snapping as arcs but always sweep the
                 // full turn.
-                float r2 = (float)System.Math.Abs(r1.Center.X) <= 0.000001f ? 0f : (float)r1.Center.X;
-                float r3 = (float)System.Math.Abs(r1.Center.Y) <= 0.000001f ? 0f : (float)r1.Center.Y;
-                float r4 = (float)System.Math.Abs(r1.Radius) <= 0.000001f ? 0f : (float)r1.Radius;
-                x1 = r2 + r4 * (float)Math.Cos(0.0);
-                y1 = r3 + r4 * (float)Math.Sin(0.0);
+                float centerX = (float)System.Math.Abs(circle.Center.X) <= 0.000001f ? 0f : (float)circle.Center.X;
+                float centerY = (float)System.Math.Abs(circle.Center.Y) <= 0.000001f ? 0f : (float)circle.Center.Y;
+                float radius = (float)System.Math.Abs(circle.Radius) <= 0.000001f ? 0f : (float)circle.Radius;
+                x1 = centerX + radius * (float)Math.Cos(0.0);
+                y1 = centerY + radius * (float)Math.Sin(0.0);
 
                 // z runs from 0 to 35 at 10° per chord; the last chord ends at 360°, which
                 // coincides with the first vertex, so the outline closes.
                 for (z = 0; z < 36; ++z) {
-                    GL.Vertex3((r4 * (float)System.Math.Sin(0.1745329f * z) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(0.1745329f * z) + r2 + d1tDxfX) * 0.01f);
-                    GL.Vertex3((r4 * (float)System.Math.Sin(0.1745329f * (z + 1)) + r3 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (r4 * (float)System.Math.Cos(0.1745329f * (z + 1)) + r2 + d1tDxfX) * 0.01f);
+                    GL.Vertex3((radius * (float)System.Math.Sin(0.1745329f * z) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(0.1745329f * z) + centerX + d1tDxfX) * 0.01f);
+                    GL.Vertex3((radius * (float)System.Math.Sin(0.1745329f * (z + 1)) + centerY + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (radius * (float)System.Math.Cos(0.1745329f * (z + 1)) + centerX + d1tDxfX) * 0.01f);
                 }
             }
 
-            foreach (netDxf.Entities.Polyline2D r1 in lDXF.Entities.Polylines2D) {
+            foreach (netDxf.Entities.Polyline2D polyline in lDXF.Entities.Polylines2D) {
                 // isClosed decides whether the wrapped last-to-first segment is drawn.
                 bool isClosed = true;
 
-                if (!r1.IsClosed) isClosed = false;
+                if (!polyline.IsClosed) isClosed = false;
 
                 // An empty vertex list skips the loop, so the modulo below never divides by zero;
                 // a single vertex pairs with itself.
-                for (int i = 0; i < r1.Vertexes.Count; ++i) {
-                    netDxf.Entities.Polyline2DVertex v1 = r1.Vertexes[i];
+                for (int i = 0; i < polyline.Vertexes.Count; ++i) {
+                    netDxf.Entities.Polyline2DVertex v1 = polyline.Vertexes[i];
                     // The index wraps so the last vertex pairs with the first; with 4 vertices,
                     // index 3 pairs with 0.
-                    netDxf.Entities.Polyline2DVertex v2 = r1.Vertexes[(i + 1) % r1.Vertexes.Count];
+                    netDxf.Entities.Polyline2DVertex v2 = polyline.Vertexes[(i + 1) % polyline.Vertexes.Count];
 
                     x1 = (float)System.Math.Abs(v1.Position.X) <= 0.000001f ? 0f : (float)v1.Position.X;
                     y1 = (float)System.Math.Abs(v1.Position.Y) <= 0.000001f ? 0f : (float)v1.Position.Y;
@@ -197,12 +197,12 @@ namespace SOLBENEX {
                             // For an open polyline the wrapped last-to-first segment is not
                             // drawn, straight or bulged; a segment of its own that ends at the
                             // first vertex is.
-                            if (i < r1.Vertexes.Count - 1) {
+                            if (i < polyline.Vertexes.Count - 1) {
                                 GL.Vertex3((y1 + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x1 + d1tDxfX) * 0.01f);
                                 GL.Vertex3((y2 + d1tDxfY) * 0.01f, (z2 + d1tDxfZ) * 0.01f, (x2 + d1tDxfX) * 0.01f);
                             }
                         }
-                    } else if (isClosed || i < r1.Vertexes.Count - 1) {
+                    } else if (isClosed || i < polyline.Vertexes.Count - 1) {
                         // The sagitta is the arc's height above the chord midpoint; bulge is tan(θ/4)
                         // of the included angle θ, so sagitta = |bulge|·chord/2.
                         double bulge = v1.Bulge;
@@ -262,68 +262,67 @@ namespace SOLBENEX {
                         endRad = Math.Atan2(ey - oy, ex - ox);
 
                         // 角度を度に変換
-                        float r5 = (float)(startRad * 180.0 / Math.PI);
-                        float r6 = (float)(endRad * 180.0 / Math.PI);
+                        float startAngle = (float)(startRad * 180.0 / Math.PI);
+                        float endAngle = (float)(endRad * 180.0 / Math.PI);
 
                         // 角度を 0°～360° に合わせる
-                        if (r5 < 0) r5 += 360f;
-                        if (r6 < 0) r6 += 360f;
+                        if (startAngle < 0) startAngle += 360f;
+                        if (endAngle < 0) endAngle += 360f;
 
-                        // Same 10° stepping as for arcs, with radius x2 and centre ox,oy in place
-                        // of r4 and r2,r3.
-                        if (r5 < r6) {
-                            z = (int)((r6 - r5) / 10.0f); // 10°/点
+                        // Same 10° stepping as for arcs, with radius x2 and centre ox,oy.
+                        if (startAngle < endAngle) {
+                            z = (int)((endAngle - startAngle) / 10.0f); // 10°/点
                             if (z != 0) {
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f) + ox + d1tDxfX) * 0.01f);
                                 for (i1 = 1; i1 < z; i1++) {
-                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
-                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + ox + d1tDxfX) * 0.01f);
                                 }
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             } else {
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             }
                         } else {
                             // Wraparound sweep through 0°; for example a half circle from 270° to
                             // 90° gives 360 - 270 + 90 = 180° and z = 18.
-                            z = (int)((360.0f - r5 + r6) / 10.0f);
+                            z = (int)((360.0f - startAngle + endAngle) / 10.0f);
                             if (z != 0) {
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f) + ox + d1tDxfX) * 0.01f);
                                 for (i1 = 1; i1 < z; i1++) {
-                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
-                                    GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                    GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * (i1 + 1)) + ox + d1tDxfX) * 0.01f);
                                 }
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f + 0.1745329f * i1) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f + 0.1745329f * i1) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             } else {
                                 // Sweeps below 10° become a single chord.
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r5 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r5 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
-                                GL.Vertex3((x2 * (float)System.Math.Sin(r6 * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(r6 * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(startAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(startAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
+                                GL.Vertex3((x2 * (float)System.Math.Sin(endAngle * 3.14159f / 180f) + oy + d1tDxfY) * 0.01f, (z1 + d1tDxfZ) * 0.01f, (x2 * (float)System.Math.Cos(endAngle * 3.14159f / 180f) + ox + d1tDxfX) * 0.01f);
                             }
                         }
                     }
                 }
             }
 
-            foreach (netDxf.Entities.Ellipse r1 in lDXF.Entities.Ellipses) {
+            foreach (netDxf.Entities.Ellipse ellipse in lDXF.Entities.Ellipses) {
                 // Only the centre's X and Y are passed on, as with every other entity.
-                netDxf.Vector2 center = new netDxf.Vector2(r1.Center.X, r1.Center.Y);
+                netDxf.Vector2 center = new netDxf.Vector2(ellipse.Center.X, ellipse.Center.Y);
                 // The chord count comes from the D_F1tELL setting and is parsed again for each
                 // ellipse; a count of 0 draws nothing, and 36 gives 10° per chord.
                 int segments = int.Parse(Properties.Settings.Default.D_F1tELL);
                 for (int i = 0; i < segments; i++) {
-                    // r5 and r6 are the angles of one chord's ends in degrees; together they
-                    // cover the arc from StartAngle to EndAngle, 0° to 360° for a full ellipse,
+                    // startAngle and endAngle are the angles of one chord's ends in degrees; together
+                    // they cover the arc from StartAngle to EndAngle, 0° to 360° for a full ellipse,
                     // which is drawn as a closed loop. GetEllipsePoint turns each angle, the axes
                     // and the rotation into a point.
-                    float r5 = (float)EllipseArcParameter(r1, (double)i / segments);
-                    float r6 = (float)EllipseArcParameter(r1, (double)(i + 1) / segments);
-                    netDxf.Vector2 startPoint = GetEllipsePoint(center, r1.MajorAxis, r1.MinorAxis, r5, r1.Rotation);
-                    netDxf.Vector2 endPoint = GetEllipsePoint(center, r1.MajorAxis, r1.MinorAxis, r6, r1.Rotation);
+                    float startAngle = (float)EllipseArcParameter(ellipse, (double)i / segments);
+                    float endAngle = (float)EllipseArcParameter(ellipse, (double)(i + 1) / segments);
+                    netDxf.Vector2 startPoint = GetEllipsePoint(center, ellipse.MajorAxis, ellipse.MinorAxis, startAngle, ellipse.Rotation);
+                    netDxf.Vector2 endPoint = GetEllipsePoint(center, ellipse.MajorAxis, ellipse.MinorAxis, endAngle, ellipse.Rotation);
 
                     // Same near-zero snapping and axis mapping as straight lines.
                     x1 = (float)System.Math.Abs(startPoint.X) <= 0.000001f ? 0f : (float)startPoint.X;
@@ -337,7 +336,7 @@ namespace SOLBENEX {
 
             // Each spline is sampled at fixed parameter steps from its first knot to its last,
             // near-duplicate samples are dropped, and consecutive samples are joined by chords.
-            foreach (netDxf.Entities.Spline r1 in lDXF.Entities.Splines) {
+            foreach (netDxf.Entities.Spline spline in lDXF.Entities.Splines) {
                 // スプラインの刻み幅
                 double stepSize = double.Parse(Properties.Settings.Default.D_F1tSPL);
 
@@ -345,12 +344,12 @@ namespace SOLBENEX {
                 System.Collections.Generic.List<netDxf.Vector2> points = new System.Collections.Generic.List<netDxf.Vector2>();
 
                 // スプラインのパラメータ範囲を取得
-                var startParam = r1.Knots[0];  // スプラインの開始パラメータ
+                var startParam = spline.Knots[0];  // スプラインの開始パラメータ
                 // The first and last knots bound the parameter range sampled below.
-                var endParam = r1.Knots[r1.Knots.Length - 1];  // スプラインの終了パラメータ
+                var endParam = spline.Knots[spline.Knots.Length - 1];  // スプラインの終了パラメータ
 
                 // パラメータから座標を計算
-                netDxf.Vector3 pointStart = EvaluateSplinePoint(r1, startParam);
+                netDxf.Vector3 pointStart = EvaluateSplinePoint(spline, startParam);
                 // Only X and Y of the evaluated point are kept, so the spline's Z is dropped like
                 // every other entity's.
                 points.Add(new netDxf.Vector2(pointStart.X, pointStart.Y));  // 始点
@@ -368,7 +367,7 @@ namespace SOLBENEX {
                     currentParam += stepSize;
                     if (currentParam > endParam) currentParam = endParam;
 
-                    netDxf.Vector3 point = EvaluateSplinePoint(r1, currentParam);
+                    netDxf.Vector3 point = EvaluateSplinePoint(spline, currentParam);
 
                     // 新しい点が前の点から十分移動している場合に追加
                     if (!prevPoint.HasValue || DistanceBetweenPoints(prevPoint.Value, point) > 0.000001) {
@@ -378,7 +377,7 @@ namespace SOLBENEX {
                 }
 
                 // 終点を追加
-                netDxf.Vector3 pointEnd = EvaluateSplinePoint(r1, endParam);
+                netDxf.Vector3 pointEnd = EvaluateSplinePoint(spline, endParam);
                 // The end point is added only if it is more than 1e-6 from the last kept point, so
                 // it is not listed twice.
                 if (DistanceBetweenPoints(prevPoint.Value, pointEnd) > 0.000001) {
